@@ -1,0 +1,17 @@
+namespace Com.belrira.quaderia.View
+{
+    /// <summary>
+    /// Nullable fields let an unset criterion be told apart from a real 0.
+    /// </summary>
+    public class PackageQueryVm
+    {
+        public int? PackageNo { get; set; }
+        public int? ChannelNo { get; set; }
+        public string DjCode { get; set; }
+        public int? YkNumber { get; set; }
+        public int? State { get; set; }
+
+        public int? PkFlag { get; set; }
+
+    }
+}
