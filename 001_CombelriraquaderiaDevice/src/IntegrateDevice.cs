@@ -1,7 +1,6 @@
 using Com.Common;
 using System;
 using System.Threading.Tasks;
-using Com.Toolkit.PLC;
 using Com.belrira.quaderia.Db;
 
 namespace Com.belrira.quaderia.Device

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Com.Toolkit.PLC;
 using System.Diagnostics;
 using System;
 using Com.Toolkit.SiemensS7;

@@ -1,5 +1,3 @@
-using UTF.RFID;
-using Com.Toolkit.PLC;
 using Com.belrira.quaderia.Db;
 
 namespace Com.belrira.quaderia.Device
@@ -18,7 +16,7 @@ namespace Com.belrira.quaderia.Device
         {
             // Only Test mode gets the simulator; any other mode value falls through to the real
             // tool.
-            if (IdHelper.SysRunModel == EmSysRunModel.Test)
+            if (IdHelper.SysRunModel == EmSysRunModel.测试环境)
             {
                 return new PlcToolTest();
             }
@@ -34,7 +32,7 @@ namespace Com.belrira.quaderia.Device
         /// <returns></returns>
         public static IRfidTool CreateRfidTool()
         {
-            if (IdHelper.SysRunModel == EmSysRunModel.Test)
+            if (IdHelper.SysRunModel == EmSysRunModel.测试环境)
             {
                 return new RfidToolTest();
             }

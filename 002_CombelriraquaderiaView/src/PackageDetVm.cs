@@ -1,10 +1,12 @@
 namespace Com.belrira.quaderia.View
 {
     /// <summary>
-    /// One package detail row. PkFlag and State are strings here but int? in PackageQueryVm.
+    /// One package detail row. PkFlag and State are strings here but int? in HisPackageQueryVm.
     /// </summary>
-    public class PackageDetVm
+    public class HisPackageDetVm
     {
+        public string OrderDate { get; set; }
+        public int BatchCode { get; set; }
         public int YkIndex { get; set; }
         public int PackageNo { get; set; }
         public int ChannelNo { get; set; }

@@ -3,8 +3,9 @@ namespace Com.belrira.quaderia.View
     /// <summary>
     /// Nullable fields let an unset criterion be told apart from a real 0.
     /// </summary>
-    public class PackageQueryVm
+    public class HisPackageQueryVm
     {
+        public long? BatchId { get; set; }
         public int? PackageNo { get; set; }
         public int? ChannelNo { get; set; }
         public string DjCode { get; set; }

@@ -76,7 +76,7 @@ namespace Com.belrira.quaderia.View
         {
             // Checked in order, stopping at the first empty box, so only one message shows at a
             // time.
-            return base.CheckEmpty(this.txtMinGrandYyOpWeight, "每一包的烟叶重量不能为空") && base.CheckEmpty(this.txtPerKuanMaxWeight, "地下烟叶最低配重重量不能为空") && base.CheckEmpty(this.txtPerPackageWeight, "每框最大重量不能为空") && base.CheckEmpty(this.txtPerGetWeight, "每次减重重量不能为空") && base.CheckEmpty(this.txtHisDataCount, "历史数据天数不能为空");
+            return base.CheckEmpty(this.txtMinGrandYyOpWeight, "地下烟叶最低配重重量不能为空") && base.CheckEmpty(this.txtPerKuanMaxWeight, "RFID重复间隔不能为空") && base.CheckEmpty(this.txtPerPackageWeight, "每一包的烟叶重量不能为空") && base.CheckEmpty(this.txtPerGetWeight, "每次减重重量不能为空") && base.CheckEmpty(this.txtHisDataCount, "历史数据天数不能为空");
         }
         /// <summary>
         /// Item order matters: index 0 stands for flag value 0 in the Param setter.

@@ -3,8 +3,9 @@ namespace Com.belrira.quaderia.View
     /// <summary>
     /// Record query criteria. Every field is a string, so an unset criterion is null.
     /// </summary>
-    public class YkRecordQueryVm
+    public class HisD_YkjlQueryVm
     {
+        public long? BatchId { get; set; }
 
 
         public string CustCode { get; set; }

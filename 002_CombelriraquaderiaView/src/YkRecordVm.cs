@@ -3,8 +3,10 @@ namespace Com.belrira.quaderia.View
     /// <summary>
     /// Record row whose Weight and CreateTime are strings, not numbers or dates.
     /// </summary>
-    public class YkRecordVm
+    public class HisD_YkjlVm
     {
+        public string OrderDate { get; set; }
+        public int BatchCode { get; set; }
         public long Id { get; set; }
         public string Rfid { get; set; }
         public string CustCode { get; set; }

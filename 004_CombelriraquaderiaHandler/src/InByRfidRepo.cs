@@ -410,7 +410,7 @@ namespace Com.belrira.quaderia.Handler
                     }
 
                     List<int> thisChFreeCount = SortDevice.Instance.GetFreeCount(channel.ChannelNo);
-                    List<int> thisChComYk = comPosYkList.Where(x => x.ChannelNo == channel.ChannelNo).Select(x => x.ChannelNo).ToList();
+                    List<int> thisChComYk = comPosYkList.Where(x => x.ChannelNo == channel.ChannelNo).Select(x => x.Number).ToList();
 
                     //添加有效数据集合
                     thisChFreeCount.AddRange(thisChComYk);

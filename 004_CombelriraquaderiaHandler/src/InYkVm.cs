@@ -1,5 +1,4 @@
 using Com.belrira.quaderia.Db;
-using Com.Common.Extension;
 using System.Collections.Generic;
 
 namespace Com.belrira.quaderia.Handler

@@ -2,8 +2,6 @@ using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
 using System.Collections.Generic;
 using System.Linq;
-using static Com.belrira.quaderia.Device.KjTagInfoData;
-using static Com.belrira.quaderia.Device.XbrkOutDevices;
 
 namespace Com.belrira.quaderia.Handler
 {

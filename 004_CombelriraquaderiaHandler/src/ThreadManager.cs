@@ -2,8 +2,6 @@ using Com.Common;
 using Com.Toolkit.ThreadEx;
 using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
-using static Com.belrira.quaderia.Device.KjTagInfoData;
-using static Com.belrira.quaderia.Device.XbrkOutDevices;
 
 
 namespace Com.belrira.quaderia.Handler

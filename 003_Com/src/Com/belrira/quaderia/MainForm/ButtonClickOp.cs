@@ -2,6 +2,7 @@ using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.Service;
 using Sunny.UI;
 using System;
+using System.Linq;
 
 namespace Com.belrira.quaderia.MainForm
 {
@@ -21,7 +22,25 @@ namespace Com.belrira.quaderia.MainForm
         {
             try
             {
-
+                // 按钮名称形如 GtOperate_1_2_1：操作名后跟整数参数
+                var parts = name.Split('_');
+                var args = parts.Skip(1).Select(int.Parse).ToArray();
+                var device = ServiceManager.Device;
+                switch (parts[0])
+                {
+                    case "StartDevice": device.StartDevice(); break;
+                    case "StopDevice": device.StopDevice(); break;
+                    case "ClearChannelYk": device.ClearChannelYk(); break;
+                    case "ClearDevice": device.ClearDevice(); break;
+                    case "MainLineGoExit": device.MainLineGoExit(args[0]); break;
+                    case "WriteInYkData": device.WriteInYkData(args[0], args[1]); break;
+                    case "GtOperate": device.GtOperate(args[0], args[1], args[2]); break;
+                    case "XuanZSFOperate": device.XuanZSFOperate(args[0], args[1]); break;
+                    case "XingZSFOperate": device.XingZSFOperate(args[0], args[1]); break;
+                    case "TsjOperate": device.TsjOperate(args[0], args[1]); break;
+                    case "MenSfOpenDoor": device.MenSfOpenDoor(args[0]); break;
+                    case "MenSfCloseDoor": device.MenSfCloseDoor(args[0]); break;
+                }
             }
             catch (Exception ex)
             {

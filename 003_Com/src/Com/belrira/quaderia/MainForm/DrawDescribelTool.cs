@@ -182,7 +182,7 @@ namespace Com.belrira.quaderia.MainForm
         {
             int[] data = null;
             var _ds = SortDevice.Instance as IntegrateDevice;
-            _ds.PlcTool.GetPlcData(plcindex, itemName, out data);
+            _ds.PlcTool.GetPlcData(plcindex, itemName, ref data);
             return data;
         }
     }
