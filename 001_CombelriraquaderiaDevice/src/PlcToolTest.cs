@@ -155,8 +155,13 @@ namespace Com.belrira.quaderia.Device
 
         public bool SetPlcData(int plcIndex, string itemName, float[] data)
         {
-            bool result = false;
-            return result;
+            // A REAL is held as its 32 bits, like in the controller's data block.
+            int[] d = new int[data.Length];
+            for (int i = 0; i < data.Length; i++)
+            {
+                d[i] = BitConverter.ToInt32(BitConverter.GetBytes(data[i]), 0);
+            }
+            return SetPlcData(plcIndex, itemName, d);
         }
 
         public bool SetPlcData(int plcIndex, string itemName, short[] data)

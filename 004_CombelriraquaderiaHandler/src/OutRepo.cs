@@ -428,10 +428,10 @@ namespace Com.belrira.quaderia.Handler
                         ChannelNo = yk.ChannelNo,
                         YkWeight = yk.Weight,
                         PkFlag = 1,
-                        Sequence = 1,
+                        Sequence = ssquence++,
                         OpWeight = 0f,
                         OpWeightType = 0,
-                        State = ssquence
+                        State = (int)EmPackageDetState.Fresh
                     });
                 }
                 List<string> sqlList = new List<string>();

@@ -1,10 +1,10 @@
-// Stand-in for SunnyUI's UIPage (not served by any registry): a plain WinForms Form, so a page can be
+// Stand-in for SunnyUI's UIPage (not served by any registry): a UIForm (with its dialogs), so a page can be
 // opened as a window with Show() or embedded after setting TopLevel = false.
 using System.Windows.Forms;
 
 namespace Sunny.UI
 {
-    public class UIPage : Form
+    public class UIPage : UIForm
     {
     }
 }

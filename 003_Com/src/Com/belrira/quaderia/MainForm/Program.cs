@@ -4,7 +4,10 @@ using Com.belrira.quaderia.Handler;
 using Com.belrira.quaderia.Service;
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+
+[assembly: InternalsVisibleTo("Quaderia.Tests")]
 
 namespace Com.belrira.quaderia.MainForm
 {
