@@ -34,28 +34,8 @@ namespace Com.belrira.quaderia.View
 
         private void D_YkjlPage_Load(object sender, EventArgs e)
         {
-            InitCbx();
+            InitBatchCbx(cbxBatch);
             QueryData();
-        }
-
-        /// <summary>
-        /// 批次下拉框，第一项“全部”表示不按批次过滤
-        /// </summary>
-        private void InitCbx()
-        {
-            cbxBatch.AddItem(new ComboBoxItem() { Text = "全部", Value = "" });
-            cbxBatch.SelectedIndex = 0;
-            try
-            {
-                foreach (var item in _service.GetOrderItems())
-                {
-                    cbxBatch.AddItem(item);
-                }
-            }
-            catch (Exception ex)
-            {
-                ShowErrorDialog("查询批次异常，" + ex.Message, false);
-            }
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
@@ -72,11 +52,7 @@ namespace Com.belrira.quaderia.View
                 DjCode = txtDjCode.Text.Trim(),
                 DjName = txtDjName.Text.Trim()
             };
-            var batch = cbxBatch.SelectedItem as ComboBoxItem;
-            if (batch != null && !string.IsNullOrEmpty(batch.Value))
-            {
-                query.BatchId = long.Parse(batch.Value);
-            }
+            query.BatchId = GetBatchId(cbxBatch);
 
             try
             {

@@ -58,19 +58,7 @@ namespace Com.belrira.quaderia.View
             cbxState.AddItem(new ComboBoxItem() { Text = "已出库", Value = "1" });
             cbxState.SelectedIndex = 0;
 
-            cbxBatch.AddItem(new ComboBoxItem() { Text = "全部", Value = "" });
-            cbxBatch.SelectedIndex = 0;
-            try
-            {
-                foreach (var item in _service.GetOrderItems())
-                {
-                    cbxBatch.AddItem(item);
-                }
-            }
-            catch (Exception ex)
-            {
-                ShowErrorDialog("查询批次异常，" + ex.Message, false);
-            }
+            InitBatchCbx(cbxBatch);
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
@@ -84,11 +72,7 @@ namespace Com.belrira.quaderia.View
         private void QueryData()
         {
             var query = new HisPackageQueryVm();
-            var batch = cbxBatch.SelectedItem as ComboBoxItem;
-            if (batch != null && !string.IsNullOrEmpty(batch.Value))
-            {
-                query.BatchId = long.Parse(batch.Value);
-            }
+            query.BatchId = GetBatchId(cbxBatch);
             var state = cbxState.SelectedItem as ComboBoxItem;
             if (state != null && !string.IsNullOrEmpty(state.Value))
             {
@@ -120,23 +104,5 @@ namespace Com.belrira.quaderia.View
         /// <summary>
         /// 空白为不过滤（null）；不是整数时提示并返回false
         /// </summary>
-        private bool TryGetInt(Sunny.UI.UITextBox box, string name, out int? value)
-        {
-            value = null;
-            var text = box.Text.Trim();
-            if (text.Length == 0)
-            {
-                return true;
-            }
-            int result;
-            if (!int.TryParse(text, out result))
-            {
-                ShowWarningDialog($"{name}只能输入整数", false);
-                box.Focus();
-                return false;
-            }
-            value = result;
-            return true;
-        }
     }
 }

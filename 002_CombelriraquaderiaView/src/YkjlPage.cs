@@ -42,28 +42,8 @@ namespace Com.belrira.quaderia.View
 
         private void YkjlPage_Load(object sender, EventArgs e)
         {
-            InitCbx();
+            InitBatchCbx(cbxBatch);
             QueryData();
-        }
-
-        /// <summary>
-        /// 批次下拉框，第一项“全部”表示不按批次过滤
-        /// </summary>
-        private void InitCbx()
-        {
-            cbxBatch.AddItem(new ComboBoxItem() { Text = "全部", Value = "" });
-            cbxBatch.SelectedIndex = 0;
-            try
-            {
-                foreach (var item in _service.GetOrderItems())
-                {
-                    cbxBatch.AddItem(item);
-                }
-            }
-            catch (Exception ex)
-            {
-                ShowErrorDialog("查询批次异常，" + ex.Message, false);
-            }
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
@@ -74,11 +54,7 @@ namespace Com.belrira.quaderia.View
         private void QueryData()
         {
             var query = new HisYkjlQueryVm();
-            var batch = cbxBatch.SelectedItem as ComboBoxItem;
-            if (batch != null && !string.IsNullOrEmpty(batch.Value))
-            {
-                query.BatchId = long.Parse(batch.Value);
-            }
+            query.BatchId = GetBatchId(cbxBatch);
             int? number, channelNo;
             if (!TryGetInt(txtNumber, "框号", out number) || !TryGetInt(txtChannelNo, "烟道", out channelNo))
             {
@@ -101,24 +77,6 @@ namespace Com.belrira.quaderia.View
         /// <summary>
         /// 空白为不过滤（null）；不是整数时提示并返回false
         /// </summary>
-        private bool TryGetInt(Sunny.UI.UITextBox box, string name, out int? value)
-        {
-            value = null;
-            var text = box.Text.Trim();
-            if (text.Length == 0)
-            {
-                return true;
-            }
-            int result;
-            if (!int.TryParse(text, out result))
-            {
-                ShowWarningDialog($"{name}只能输入整数", false);
-                box.Focus();
-                return false;
-            }
-            value = result;
-            return true;
-        }
 
         private void dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
