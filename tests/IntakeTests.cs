@@ -98,5 +98,21 @@ namespace Quaderia.Tests
             DbManager.Param.Update(p);
             Assert.Equal(8, In("e6").ChannelNo);
         }
+    
+        [Fact]
+        public void Crates_standing_on_the_common_channel_count_once_in_their_channel()
+        {
+            Line.StartSort();
+            Line.Grade("B1F", 1);
+            // The simulator shows crates 11 to 14 on the common channel; they already stand in channel 1.
+            for (int number = 11; number <= 14; number++)
+            {
+                Line.Crate(number, "B1F", 20, 1);
+            }
+            Com.Common.SqlMdHelper.Create().ExecuteNonQuery("update st_channel set maxCacheCount=6 where channelNo=1");
+            Line.Record("e1", "B1F", "20");
+
+            Assert.Equal(1, In("e1").ChannelNo);
+        }
     }
 }

@@ -56,6 +56,7 @@ namespace Quaderia.Tests
                 sqls.Add("delete from his_" + t);
             }
             sqls.Add("delete from st_yydj");
+            sqls.Add("update st_channel set maxCacheCount=12");
             sqls.Add("update st_param set socketIp='127.0.0.1',socketPort=9999,minGrandYyOpWeight=10,perPackageWeight=200,perKuanMaxWeight=5,perGetWeight=1,hisDataCount=30,useRfid=0,goBackFlag=0");
             Assert.True(SqlMdHelper.Create().ExecuteTransaction(sqls));
             DbManager.Param.Update(DbManager.Param.Get());

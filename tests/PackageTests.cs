@@ -105,7 +105,7 @@ namespace Quaderia.Tests
             Line.Crate(22, "B1F", 15, 2, state: 2);
             Line.Process(new InOrOutEvent());
             var emptied = Line.Rows<PackageDet>("select * from st_packagedet where pkFlag=1 order by ykNumber");
-            Assert.Equal(new[] { 20, 21, 22 }, emptied.Select(x => x.YkNumber));
+            Assert.Equal(new[] { (20, 1, 0), (21, 2, 0), (22, 1, 0) }, emptied.Select(x => (x.YkNumber, x.Sequence, x.State)));
             Assert.Equal(61f, Line.Rows<PackageMas>($"select * from st_packagemas where id={emptied[0].MasId}").Single().Weight);
             Assert.Equal(3, DbManager.Ykjl.GetByNumber(22).State);
 
