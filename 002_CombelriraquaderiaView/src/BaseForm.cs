@@ -37,6 +37,9 @@ namespace Com.belrira.quaderia.View
             {
                 Name = column.DataPropertyName,
                 HeaderText = "",
+                // Mono draws no NullValue in an empty button cell, so the caption is also the column text.
+                Text = column.HeaderText,
+                UseColumnTextForButtonValue = true,
                 Width = column.Width,
                 DefaultCellStyle =
                 {

@@ -33,11 +33,7 @@ namespace Com.belrira.quaderia.View
             dgv.Columns.Add(CreateTextBoxColumn(new DataGridColumn { DataPropertyName = "CreatePackageTime", HeaderText = "生成包装时间", Width = 160 }));
             dgv.Columns.Add(CreateTextBoxColumn(new DataGridColumn { DataPropertyName = "OutTime", HeaderText = "出库时间", Width = 160 }));
             dgv.Columns.Add(CreateTextBoxColumn(new DataGridColumn { DataPropertyName = "State", HeaderText = "状态", Width = 100 }));
-            var btnEdit = CreateButtonColumn(new DataGridColumn { DataPropertyName = "btnEdit", HeaderText = "编辑", Width = 80 });
-            // Mono不显示空单元格的NullValue，用列文字作为按钮文字
-            btnEdit.Text = "编辑";
-            btnEdit.UseColumnTextForButtonValue = true;
-            dgv.Columns.Add(btnEdit);
+            dgv.Columns.Add(CreateButtonColumn(new DataGridColumn { DataPropertyName = "btnEdit", HeaderText = "编辑", Width = 80 }));
         }
 
         private void YkjlPage_Load(object sender, EventArgs e)

@@ -26,11 +26,7 @@ namespace Com.belrira.quaderia.View
             dgv.Columns.Add(CreateTextBoxColumn(new DataGridColumn { DataPropertyName = "DjFlag", HeaderText = "等级标识", Width = 120 }));
             dgv.Columns.Add(CreateTextBoxColumn(new DataGridColumn { DataPropertyName = "PerWeight", HeaderText = "每框最大重量", Width = 150 }));
             dgv.Columns.Add(CreateTextBoxColumn(new DataGridColumn { DataPropertyName = "State", HeaderText = "状态", Width = 100 }));
-            var btnEdit = CreateButtonColumn(new DataGridColumn { DataPropertyName = "btnEdit", HeaderText = "编辑", Width = 100 });
-            // Mono不显示空单元格的NullValue，用列文字作为按钮文字
-            btnEdit.Text = "编辑";
-            btnEdit.UseColumnTextForButtonValue = true;
-            dgv.Columns.Add(btnEdit);
+            dgv.Columns.Add(CreateButtonColumn(new DataGridColumn { DataPropertyName = "btnEdit", HeaderText = "编辑", Width = 100 }));
         }
 
         private void YyDjPage_Load(object sender, EventArgs e)
