@@ -2,9 +2,13 @@ using Com.Common;
 using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.Service;
+using Com.belrira.quaderia.View;
+using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Quaderia.Tests
@@ -46,7 +50,7 @@ namespace Quaderia.Tests
             Line.Record("e1", "B1F", "25");
             Assert.Equal("接口烟框表中还有未处理的烟框数据", _device.CheckCanFinish().Msg);
             SqlMdHelper.Create().ExecuteNonQuery("update st_dl_ykjl set state=1");
-            SqlMdHelper.Create().ExecuteNonQuery($"insert into st_packagedet(id,batchId,ykNumber,state) values(1,{IdHelper.BatchId},1,0)");
+            SqlMdHelper.Create().ExecuteNonQuery("insert into st_packagedet(id,batchId,ykNumber,state) values(1,@batchId,1,0)", new MySqlParameter("@batchId", IdHelper.BatchId));
             Assert.Equal("还有未出库的包装烟框", _device.CheckCanFinish().Msg);
             SqlMdHelper.Create().ExecuteNonQuery("update st_packagedet set state=1");
             Line.Crate(1, "B1F", 25, 1);
@@ -87,13 +91,44 @@ namespace Quaderia.Tests
         }
 
         [Fact]
-        public void Parameters_are_stored_and_read_back()
+        public void The_parameter_dialog_refuses_an_empty_box_and_its_values_are_stored()
         {
+            // As MainForm uses it: ShowDialog, and on OK Update with form.Param. The timer records and
+            // closes each warning box (Mono's message box holds its text in msgbox_text).
+            var warnings = new List<string>();
+            bool refused = false;
+            using (var form = new ParamEditForm { Param = DbManager.Param.Get() })
+            using (var timer = new Timer { Interval = 100 })
+            {
+                Control Find(string name) => form.Controls.Find(name, true).Single();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Text == "警告").ToList())
+                    {
+                        warnings.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                    }
+                };
+                form.Shown += (s, e) =>
+                {
+                    Find("txtPerGetWeight").Text = "";
+                    ((Button)Find("btnOK")).PerformClick();
+                    refused = form.Visible && form.DialogResult != DialogResult.OK;
+                    Find("txtPerGetWeight").Text = "2.5";
+                    Find("txtPerPackageWeight").Text = "150.5";
+                    ((ComboBox)Find("cbxUseRfid")).SelectedIndex = 1;
+                    ((ComboBox)Find("cbxGoBack")).SelectedIndex = 1;
+                    ((Button)Find("btnOK")).PerformClick();
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                DbManager.Param.Update(form.Param);
+            }
+
+            Assert.True(refused);
+            Assert.Equal(new[] { "每次减重重量不能为空" }, warnings);
             Param p = DbManager.Param.Get();
-            p.PerPackageWeight = 150.5f;
-            p.GoBackFlag = 1;
-            DbManager.Param.Update(p);
-            Assert.Equal((150.5f, 1), (DbManager.Param.Param.PerPackageWeight, DbManager.Param.Param.GoBackFlag));
+            Assert.Equal((150.5f, 2.5f, 1, 1), (p.PerPackageWeight, p.PerGetWeight, p.UseRfid, p.GoBackFlag));
         }
     }
 }

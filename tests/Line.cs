@@ -5,6 +5,7 @@ using Com.belrira.quaderia.Handler;
 using Com.belrira.quaderia.Service;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Threading;
 using Xunit;
@@ -128,9 +129,9 @@ namespace Quaderia.Tests
             return yk;
         }
 
-        public static List<T> Rows<T>(string sql) where T : new()
+        public static List<T> Rows<T>(string sql, params IDataParameter[] ps) where T : new()
         {
-            return SqlMdHelper.Create().GetList<T>(sql);
+            return SqlMdHelper.Create().GetList<T>(sql, ps);
         }
     }
 }

@@ -2,6 +2,7 @@ using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.Handler;
 using Com.belrira.quaderia.Service;
+using MySqlConnector;
 using System;
 using System.Linq;
 using Xunit;
@@ -74,7 +75,7 @@ namespace Quaderia.Tests
                 Assert.Equal(new[] { det.YkNumber, 1, twFlag, (int)EmPkFlag.Ck, 1, det.YkIndex }, Line.Plc("WriteOutYkData"));
                 Assert.Equal(det.Sequence == 1 ? 18f : 26f, Real(Line.Plc("WriteOutYkWeight")[0]));
                 Assert.Equal(new[] { 1, 0, 0, 1 }, Line.Plc("WriteOutYkFinishFlag"));
-                Assert.Equal(1, Line.Rows<PackageDet>($"select * from st_packagedet where id={det.Id}").Single().State);
+                Assert.Equal(1, Line.Rows<PackageDet>("select * from st_packagedet where id=@id", new MySqlParameter("@id", det.Id)).Single().State);
                 Assert.Equal(4, DbManager.Ykjl.GetByNumber(det.YkNumber).State);
                 last = det.YkIndex;
             }
@@ -90,7 +91,7 @@ namespace Quaderia.Tests
             Line.Crate(1, "B1F", 20, 1);
             Line.Process(new InOrOutEvent());
             PackageMas mas = Line.Rows<PackageMas>("select * from st_packagemas").Single();
-            var dets = Line.Rows<PackageDet>($"select * from st_packagedet where masId={mas.Id} order by sequence");
+            var dets = Line.Rows<PackageDet>("select * from st_packagedet where masId=@masId order by sequence", new MySqlParameter("@masId", mas.Id));
             Assert.Equal(200f, mas.Weight);
             Assert.All(dets, x => Assert.Equal((9, (int)EmOpWeightType.Plus, 0f), (x.ChannelNo, x.OpWeightType, x.YkWeight)));
             Assert.Equal(new[] { 29f, 29, 29, 29, 29, 29, 26 }, dets.Select(x => x.OpWeight));
@@ -106,11 +107,11 @@ namespace Quaderia.Tests
             Line.Process(new InOrOutEvent());
             var emptied = Line.Rows<PackageDet>("select * from st_packagedet where pkFlag=1 order by ykNumber");
             Assert.Equal(new[] { (20, 1, 0), (21, 2, 0), (22, 1, 0) }, emptied.Select(x => (x.YkNumber, x.Sequence, x.State)));
-            Assert.Equal(61f, Line.Rows<PackageMas>($"select * from st_packagemas where id={emptied[0].MasId}").Single().Weight);
+            Assert.Equal(61f, Line.Rows<PackageMas>("select * from st_packagemas where id=@id", new MySqlParameter("@id", emptied[0].MasId)).Single().Weight);
             Assert.Equal(3, DbManager.Ykjl.GetByNumber(22).State);
 
             // The weight written to the PLC is cut, not rounded, to two decimals.
-            SqlMdHelperRun($"update st_packagedet set ykWeight=20.129, opWeight=0, opWeightType=0 where ykNumber=20");
+            SqlMdHelperRun("update st_packagedet set ykWeight=20.129, opWeight=0, opWeightType=0 where ykNumber=20");
             OutPackageYkVm vm = new OutPackageRepo().GetNeedOutPackageYk(emptied[0].YkIndex - 1);
             Assert.Equal(20.12f, vm.YkFinallyWeight);
         }

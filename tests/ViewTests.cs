@@ -2,6 +2,7 @@ using Com.ControlEx;
 using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.View;
+using MySqlConnector;
 using System;
 using System.Linq;
 using System.Reflection;
@@ -27,7 +28,8 @@ namespace Quaderia.Tests
             Line.Record("e1", "B1F", "25", "F01");
             Line.Record("e2", "C2F", "26", "F02");
             var quoted = Line.Record("e3", "B1F", "27", "F03");
-            Com.Common.SqlMdHelper.Create().ExecuteNonQuery($"update st_dl_ykjl set custName='O''Brien', state=1 where id={quoted.Id}");
+            Com.Common.SqlMdHelper.Create().ExecuteNonQuery("update st_dl_ykjl set custName=@custName, state=1 where id=@id",
+                new MySqlParameter("@custName", "O'Brien"), new MySqlParameter("@id", quoted.Id));
             long batchId = IdHelper.BatchId;
             ComboBoxItem item = _his.GetOrderItems().Single();
             Assert.Equal(($"{DateTime.Now:yyyyMMdd}-1", batchId.ToString()), (item.Text, item.Value));

@@ -100,9 +100,5 @@ namespace Com.belrira.quaderia.View
                 ShowErrorDialog("查询包装记录异常，" + ex.Message, false);
             }
         }
-
-        /// <summary>
-        /// 空白为不过滤（null）；不是整数时提示并返回false
-        /// </summary>
     }
 }

@@ -70,10 +70,6 @@ namespace Com.belrira.quaderia.View
             }
         }
 
-        /// <summary>
-        /// 空白为不过滤（null）；不是整数时提示并返回false
-        /// </summary>
-
         private void dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || dgv.Columns[e.ColumnIndex].Name != "btnEdit")

@@ -1,5 +1,5 @@
 // Stand-in for the maker's Com.UTF_RFID reader library. The reader is a device, so this is a plain
-// stand-in: it reports the tags that PutTags places in its field, and nothing by itself.
+// stand-in: it connects, and reports no tags.
 using Com.Common;
 using System.Collections.Generic;
 using System.Net;
@@ -15,7 +15,6 @@ namespace Com.UTF_RFID
     {
         public static UTF_RfidManager Instance => CommonHelper.CreateSingleInstance<UTF_RfidManager>();
 
-        private readonly List<string> _tags = new List<string>();
         private bool _connected;
         private string _lastError = string.Empty;
 
@@ -45,29 +44,15 @@ namespace Com.UTF_RFID
             return _lastError;
         }
 
-        /// <summary>Places tags in the reader's field, replacing those there before; none empties it.</summary>
-        public void PutTags(params string[] tags)
-        {
-            lock (_tags)
-            {
-                _tags.Clear();
-                _tags.AddRange(tags);
-            }
-        }
-
         public bool ReadRfidList(out List<string> list, string filter)
         {
-            lock (_tags)
+            list = new List<string>();
+            if (!_connected)
             {
-                list = new List<string>();
-                if (!_connected)
-                {
-                    _lastError = "读写器未连接";
-                    return false;
-                }
-                list.AddRange(_tags.FindAll(x => string.IsNullOrEmpty(filter) || x.StartsWith(filter)));
-                return true;
+                _lastError = "读写器未连接";
+                return false;
             }
+            return true;
         }
     }
 }
