@@ -7,7 +7,6 @@ using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -93,22 +92,13 @@ namespace Quaderia.Tests
         [Fact]
         public void The_parameter_dialog_refuses_an_empty_box_and_its_values_are_stored()
         {
-            // As MainForm uses it: ShowDialog, and on OK Update with form.Param. The timer records and
-            // closes each warning box (Mono's message box holds its text in msgbox_text).
+            // As MainForm uses it: ShowDialog, and on OK Update with form.Param.
             var warnings = new List<string>();
             bool refused = false;
             using (var form = new ParamEditForm { Param = DbManager.Param.Get() })
-            using (var timer = new Timer { Interval = 100 })
+            using (Line.CloseWarnings(warnings))
             {
                 Control Find(string name) => form.Controls.Find(name, true).Single();
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Text == "警告").ToList())
-                    {
-                        warnings.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        f.Close();
-                    }
-                };
                 form.Shown += (s, e) =>
                 {
                     Find("txtPerGetWeight").Text = "";
@@ -120,7 +110,6 @@ namespace Quaderia.Tests
                     ((ComboBox)Find("cbxGoBack")).SelectedIndex = 1;
                     ((Button)Find("btnOK")).PerformClick();
                 };
-                timer.Start();
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
                 DbManager.Param.Update(form.Param);
             }

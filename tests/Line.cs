@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -127,6 +129,25 @@ namespace Quaderia.Tests
             var yk = new Ykjl { Id = Yitter.IdGenerator.YitIdHelper.NextId(), BatchId = IdHelper.BatchId, Number = number, Rfid = "r" + number, DjCode = djCode, Weight = weight, ChannelNo = channelNo, State = state, InTime = DateTime.Now.ToString() };
             Assert.True(SqlMdHelper.Create().ExecuteTransaction(new List<string> { DbManager.Ykjl.GetAddSql(yk) }));
             return yk;
+        }
+
+        /// <summary>
+        /// A started timer that closes each warning box, so a check that shows one returns; each
+        /// warning's text is added to texts when given (Mono's message box holds it in msgbox_text).
+        /// </summary>
+        public static System.Windows.Forms.Timer CloseWarnings(List<string> texts = null)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(x => x.Text == "警告").ToList())
+                {
+                    texts?.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         public static List<T> Rows<T>(string sql, params IDataParameter[] ps) where T : new()

@@ -71,23 +71,9 @@ namespace Quaderia.Tests
 
         private static bool CheckData(Form form)
         {
-            // A refusal shows a warning box; the timer closes it so the check returns.
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Text == "警告").ToList())
-                {
-                    f.Close();
-                }
-            };
-            timer.Start();
-            try
+            using (Line.CloseWarnings())
             {
                 return (bool)form.GetType().GetMethod("CheckData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-            }
-            finally
-            {
-                timer.Dispose();
             }
         }
 
