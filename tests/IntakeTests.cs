@@ -98,7 +98,7 @@ namespace Quaderia.Tests
             DbManager.Param.Update(p);
             Assert.Equal(8, In("e6").ChannelNo);
         }
-    
+
         [Fact]
         public void Crates_standing_on_the_common_channel_count_once_in_their_channel()
         {

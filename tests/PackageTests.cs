@@ -1,9 +1,11 @@
+using Com.Common;
 using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.Handler;
 using Com.belrira.quaderia.Service;
 using MySqlConnector;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -47,14 +49,9 @@ namespace Quaderia.Tests
             Assert.Equal(8, DbManager.Ykjl.GetListByState(3).Count);
 
             // A crate is never packed twice: put back in its channel it is refused.
-            SqlMdHelperRun("update st_ykjl set state=1");
+            SqlMdHelper.Create().ExecuteNonQuery("update st_ykjl set state=1");
             Line.Process(new InOrOutEvent());
             Assert.Single(Line.Rows<PackageMas>("select * from st_packagemas"));
-        }
-
-        private static void SqlMdHelperRun(string sql)
-        {
-            Com.Common.SqlMdHelper.Create().ExecuteNonQuery(sql);
         }
 
         [Fact]
@@ -86,7 +83,7 @@ namespace Quaderia.Tests
         public void Remain_top_up_emptying_and_final_weight_rules()
         {
             // A remain above a package plus the minimum becomes a package of top-up crates on the insert channel.
-            Com.Common.SqlMdHelper.Create().ExecuteTransaction(new System.Collections.Generic.List<string> {
+            SqlMdHelper.Create().ExecuteTransaction(new List<string> {
                 DbManager.YyRemain.GetAddSql(new YyRemain { Id = 77, BatchId = IdHelper.BatchId, DjCode = "B1F", Weight = 250, UpdateTime = DateTime.Now.ToString() }) });
             Line.Crate(1, "B1F", 20, 1);
             Line.Process(new InOrOutEvent());
@@ -111,7 +108,7 @@ namespace Quaderia.Tests
             Assert.Equal(3, DbManager.Ykjl.GetByNumber(22).State);
 
             // The weight written to the PLC is cut, not rounded, to two decimals.
-            SqlMdHelperRun("update st_packagedet set ykWeight=20.129, opWeight=0, opWeightType=0 where ykNumber=20");
+            SqlMdHelper.Create().ExecuteNonQuery("update st_packagedet set ykWeight=20.129, opWeight=0, opWeightType=0 where ykNumber=20");
             OutPackageYkVm vm = new OutPackageRepo().GetNeedOutPackageYk(emptied[0].YkIndex - 1);
             Assert.Equal(20.12f, vm.YkFinallyWeight);
         }

@@ -97,7 +97,7 @@ namespace Quaderia.Tests
                 Assert.False(CheckData(form));
 
                 foreach (var (box, text) in new[] { ("txtDjCode", "C2F"), ("txtDjName", "中桔二"), ("txtDjFlag", "1"), ("txtPerWeight", "30") })
-            {
+                {
                     Set(add, box, text);
                 }
                 Assert.False(CheckData(add));
