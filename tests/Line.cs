@@ -53,10 +53,10 @@ namespace Quaderia.Tests
             WaitFor(() => sort.QueryFinish && sort.InOrOut.IsCanDoProcess);
             IdHelper.Batch = null;
             var sqls = new List<string>();
-            foreach (var t in new[] { "batch", "dl_ykjl", "ykjl", "packagemas", "packagedet", "yyremain", "yyremainrecord" })
+            foreach (var t in BatchDao.BatchTables.Append("st_batch"))
             {
-                sqls.Add("delete from st_" + t);
-                sqls.Add("delete from his_" + t);
+                sqls.Add("delete from " + t);
+                sqls.Add("delete from his_" + t.Substring(3));
             }
             sqls.Add("delete from st_yydj");
             sqls.Add("update st_channel set maxCacheCount=12");

@@ -40,11 +40,6 @@ namespace Com.DrawUI
             _timer.Tick += (s, e) => RefreshValues();
         }
 
-        public DrawPanel(IDrawDescribeTool tool) : this()
-        {
-            Tool = tool;
-        }
-
         /// <summary>Replaces the rows with those of the description file at path.</summary>
         public void LoadDescribe(string path)
         {
@@ -61,7 +56,7 @@ namespace Com.DrawUI
                         {
                             string device = (string)el.Attribute("Device"), filed = (string)el.Attribute("Filed");
                             bool order = string.Equals((string)el.Attribute("Order"), "true", StringComparison.OrdinalIgnoreCase);
-                            var lbl = AddRow(text);
+                            var lbl = AddRow(text, new Label { AutoSize = true });
                             _refreshers.Add((lbl, () =>
                             {
                                 bool isShow = false;
@@ -77,7 +72,7 @@ namespace Com.DrawUI
                         {
                             int index = (int)el.Attribute("Index");
                             string item = (string)el.Attribute("Item");
-                            var lbl = AddRow(text);
+                            var lbl = AddRow(text, new Label { AutoSize = true });
                             _refreshers.Add((lbl, () =>
                             {
                                 var data = Tool.GetPlcData(index, item);
@@ -104,8 +99,7 @@ namespace Com.DrawUI
                             var row = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
                             row.Controls.Add(box);
                             row.Controls.Add(btn);
-                            _table.Controls.Add(new Label { Text = text, AutoSize = true }, 0, _table.RowCount);
-                            _table.Controls.Add(row, 1, _table.RowCount++);
+                            AddRow(text, row);
                             break;
                         }
                 }
@@ -142,9 +136,8 @@ namespace Com.DrawUI
             base.Dispose(disposing);
         }
 
-        private Label AddRow(string title)
+        private T AddRow<T>(string title, T value) where T : Control
         {
-            var value = new Label { AutoSize = true };
             _table.Controls.Add(new Label { Text = title, AutoSize = true }, 0, _table.RowCount);
             _table.Controls.Add(value, 1, _table.RowCount++);
             return value;
