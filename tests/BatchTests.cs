@@ -90,7 +90,7 @@ namespace Quaderia.Tests
         }
 
         [Fact]
-        public void The_parameter_dialog_refuses_an_empty_box_and_its_values_are_stored()
+        public void The_parameter_dialog_refuses_an_empty_box_or_a_wrong_number_and_its_values_are_stored()
         {
             // As MainForm uses it: ShowDialog, and on OK Update with form.Param.
             var warnings = new List<string>();
@@ -105,6 +105,10 @@ namespace Quaderia.Tests
                     ((Button)Find("btnOK")).PerformClick();
                     refused = form.Visible && form.DialogResult != DialogResult.OK;
                     Find("txtPerGetWeight").Text = "2.5";
+                    Find("txtPerKuanMaxWeight").Text = "12.5";
+                    ((Button)Find("btnOK")).PerformClick();
+                    refused &= form.Visible && form.DialogResult != DialogResult.OK;
+                    Find("txtPerKuanMaxWeight").Text = "5";
                     Find("txtPerPackageWeight").Text = "150.5";
                     ((ComboBox)Find("cbxUseRfid")).SelectedIndex = 1;
                     ((ComboBox)Find("cbxGoBack")).SelectedIndex = 1;
@@ -115,7 +119,7 @@ namespace Quaderia.Tests
             }
 
             Assert.True(refused);
-            Assert.Equal(new[] { "每次减重重量不能为空" }, warnings);
+            Assert.Equal(new[] { "每次减重重量不能为空", "RFID重复间隔只能输入整数" }, warnings);
             Param p = DbManager.Param.Get();
             Assert.Equal((150.5f, 2.5f, 1, 1), (p.PerPackageWeight, p.PerGetWeight, p.UseRfid, p.GoBackFlag));
         }

@@ -1,12 +1,15 @@
 using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.MainForm;
 using Sunny.UI;
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
+using S7 = Com.Toolkit.SiemensS7;
 
 namespace Quaderia.Tests
 {
-    public class DiagramTests : System.IDisposable
+    public class DiagramTests : IDisposable
     {
         private readonly UIForm _form = new UIForm();
         private readonly DrawDescribelTool _tool;
@@ -40,6 +43,20 @@ namespace Quaderia.Tests
 
             _tool.OtherDeviceOperate(1, "TsjOperate", new[] { 3, 4 });
             Assert.Equal(new[] { 3, 4 }, _tool.GetPlcData(1, "TsjOperate"));
+        }
+
+        [Fact]
+        public void Plc_tools_write_short_arrays_into_an_item_and_refuse_a_slice_past_it()
+        {
+            IPlcTool simulator = SortDevice.Instance.PlcTool;
+            simulator.SetPlcData(1, "TsjOperate", new[] { 3, 4 });
+            Assert.True(simulator.SetPlcData(1, "TsjOperate", new short[] { 5 }));
+            Assert.Equal(new[] { 5, 4 }, _tool.GetPlcData(1, "TsjOperate"));
+            Assert.Throws<IndexOutOfRangeException>(() => simulator.GetPlcData(1, "TsjOperate", 1, 2));
+
+            var item = new S7.PlcItemParam { ItemName = "TsjOperate", Length = 2, OperateType = "write" };
+            S7.PlcManager.Instance.AddClinet(new S7.PlcInfo { PlcIndex = 2, PlcItems = new List<S7.PlcItemParam> { item } });
+            Assert.Throws<IndexOutOfRangeException>(() => new PlcTool().GetPlcData(2, "TsjOperate", 1, 2));
         }
 
         [Fact]

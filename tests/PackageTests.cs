@@ -80,6 +80,23 @@ namespace Quaderia.Tests
         }
 
         [Fact]
+        public void Crates_short_of_a_package_take_the_remain_share_in_even_parts()
+        {
+            // Package 200, cap 30: crates 40, 50, 45 and 35 count 120, so 80 comes from the remain in three parts.
+            SqlMdHelper.Create().ExecuteTransaction(new List<string> {
+                DbManager.YyRemain.GetAddSql(new YyRemain { Id = 78, BatchId = IdHelper.BatchId, DjCode = "B1F", Weight = 60, UpdateTime = DateTime.Now.ToString() }) });
+            int number = 1;
+            foreach (float weight in new[] { 40f, 50, 45, 35 })
+            {
+                Line.Crate(number++, "B1F", weight, 1);
+            }
+            Line.Process(new InOrOutEvent());
+            var parts = Line.Rows<PackageDet>("select * from st_packagedet where channelNo=9 order by sequence");
+            Assert.Equal(new[] { 27f, 27, 26 }, parts.Select(x => x.OpWeight));
+            Assert.Equal(30f, DbManager.YyRemain.GetById(78).Weight);
+        }
+
+        [Fact]
         public void Remain_top_up_emptying_and_final_weight_rules()
         {
             // A remain above a package plus the minimum becomes a package of top-up crates on the insert channel.

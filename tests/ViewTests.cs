@@ -118,6 +118,13 @@ namespace Quaderia.Tests
             }
 
             Line.WaitFor(() => DbManager.Ykjl.GetByNumber(5).State == 4);
+
+            // A state picked before a record is given goes into the form's new record.
+            using (var form = new YkjlEditForm())
+            {
+                ((ComboBoxEx)form.Controls.Find("cbxState", true).Single()).SelectedIndex = 2;
+                Assert.Equal(2, form.Ykjl.State);
+            }
         }
     }
 }

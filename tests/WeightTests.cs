@@ -1,6 +1,9 @@
+using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
 using Com.belrira.quaderia.Service;
+using Com.belrira.quaderia.View;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Quaderia.Tests
@@ -42,6 +45,26 @@ namespace Quaderia.Tests
 
             Poll(0);
             Assert.Equal(0, vm.YkNumber);
+
+            // The window shows the empty-box prompt for a crate of the insert channel only.
+            using (var form = new OpWeightForm())
+            {
+                form.Show();
+                Control prompt = form.Controls.Find("lblInsertMsg", true).Single();
+                bool Shown()
+                {
+                    Application.DoEvents();
+                    return prompt.Visible;
+                }
+                (vm.YkNumber, vm.ChannelNo) = (3, IdHelper.InsertChannelNo);
+                Line.WaitFor(Shown);
+                vm.ChannelNo = 1;
+                Line.WaitFor(() => !Shown());
+                vm.ChannelNo = IdHelper.InsertChannelNo;
+                Line.WaitFor(Shown);
+                vm.YkNumber = 0;
+                Line.WaitFor(() => !Shown());
+            }
         }
 
         [Fact]

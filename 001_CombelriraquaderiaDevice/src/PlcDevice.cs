@@ -45,7 +45,7 @@ namespace Com.belrira.quaderia.Device
             }
             catch (Exception ex)
             {
-                Trace.Write(string.Format("{0}，{1}PlcDatas查询异常,原因：{2}",MethodBase.GetCurrentMethod().DeclaringType.ToString(), Name , Name, ex.Message), "error");
+                Trace.Write(string.Format("{0}，{1}PlcDatas查询异常,原因：{2}",MethodBase.GetCurrentMethod().DeclaringType.ToString(), Name, ex.Message), "error");
             }
         }
 

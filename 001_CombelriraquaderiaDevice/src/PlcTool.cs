@@ -51,8 +51,8 @@ namespace Com.belrira.quaderia.Device
         /// <returns></returns>
         public int[] GetPlcData(int plcIndex, string itemName, int beginIndex, int dataLength)
         {
-            // The result always has dataLength entries; a failed or throwing read also comes back
-            // as zeros, so zeros alone do not prove the controller holds zeros.
+            // The result always has dataLength entries; a failed read comes back as zeros, and a
+            // throwing read is logged and thrown to the caller.
             int[] readdata = new int[dataLength];
             try
             {
@@ -61,7 +61,7 @@ namespace Com.belrira.quaderia.Device
                 {
                     // Copies data[beginIndex .. beginIndex+dataLength-1]. For example, beginIndex
                     // 3 and dataLength 4 copies data[3..6] into readdata[0..3]. A slice past the
-                    // end of the block throws and is only logged.
+                    // end of the block throws.
                     for (int i = beginIndex; i < beginIndex + dataLength; i++)
                     {
                         readdata[i - beginIndex] = data[i];
@@ -72,6 +72,7 @@ namespace Com.belrira.quaderia.Device
             {
                 Trace.Write(string.Format("plcindex:{0} 数据项:{1} 开始索引:{2} 长度:{3},原因：{4}"
                     , plcIndex, itemName, beginIndex, dataLength, ex.Message), "error");
+                throw;
             }
             return readdata;
         }

@@ -92,8 +92,7 @@ namespace Com.belrira.quaderia.Device
                     case "WeightYkNumber":
                         break;
                     default:
-                        // Copies exactly Length values. SetPlcData can replace item.Data with an
-                        // array of another length, and a shorter one throws here.
+                        // Copies exactly Length values; SetPlcData keeps item.Data at that length.
                         for (int i = 0; i < data.Length; i++)
                         {
                             data[i] = item.Data[i];
@@ -110,7 +109,7 @@ namespace Com.belrira.quaderia.Device
         public int[] GetPlcData(int plcIndex, string itemName, int beginIndex, int dataLength)
         {
             // Unlike the ref overload, this always reads item.Data with no fixed simulated values;
-            // errors are logged and zeros are returned.
+            // errors, such as a slice past the item, are logged and thrown to the caller.
             int[] readdata = new int[dataLength];          
             try
             {
@@ -132,6 +131,7 @@ namespace Com.belrira.quaderia.Device
             catch (Exception ex)
             {
                 Trace.Write(string.Format("{0}，plcindex:{1} 数据项名称:{2} 开始索引:{3} 长度：{4} 查询异常：{5}",MethodBase.GetCurrentMethod().DeclaringType.ToString(), plcIndex, itemName, beginIndex, dataLength, ex.Message), "error");
+                throw;
             }
             return readdata;
         }
@@ -142,9 +142,9 @@ namespace Com.belrira.quaderia.Device
             var item = TestOpcManager.Instance.OpcItems.Where(x => x.PlcIndex == plcIndex && x.ItemName == itemName ).FirstOrDefault();
             if (item != null)
             {
-                // The caller's array itself is stored, so its length can differ from Length and
-                // later changes to it show up in reads.
-                item.Data = data;
+                // Like a write to the controller, the values go into the item's own array from its
+                // start; the rest keeps its values and the array keeps its configured Length.
+                Array.Copy(data, item.Data, Math.Min(data.Length, item.Data.Length));
                 // After storing, the simulated controller reacts to command items.
                 TestOpcManager.Instance.SetItemAnalysis(itemName,data);
                 result = true;
@@ -173,7 +173,7 @@ namespace Com.belrira.quaderia.Device
             {
                 d[i] = data[i];
             }
-            SetPlcData(plcIndex, itemName, d);
+            result = SetPlcData(plcIndex, itemName, d);
             return result;
         }
 
@@ -287,8 +287,7 @@ namespace Com.belrira.quaderia.Device
                     if (DateTime.Now.Subtract(lastWriteInYkTime).TotalSeconds>3)
                     {
                         // Because the check runs once a second, the clear happens 3 to 4 seconds
-                        // after the last WriteInChannelYk. DoWriteInYk does not reset the timer,
-                        // so a value it writes can be cleared within a second.
+                        // after the last WriteInYk or WriteInChannelYk.
                         this.OpcItems.Where(x => x.ItemName.Equals("RfidRequestYkNumber")).First().Data[0] = 0;
                     }
                 }
@@ -355,6 +354,7 @@ namespace Com.belrira.quaderia.Device
         private void DoWriteInYk(int[] data)
         {          
             this.OpcItems.Where(x => x.ItemName.Equals("RfidRequestYkNumber")).First().Data[0] = data[0];
+            lastWriteInYkTime = DateTime.Now;
         }
         private void DoWriteInChannelYk(int[] data)
         {

@@ -54,8 +54,8 @@ namespace Com.belrira.quaderia.View
         private void SetYkOpWeight(YkOpWeightVm vm,string curWeight)
         {
             _vm = vm;
-            // A box number of 0 or less means no current box, and every field except the empty-box
-            // prompt is blanked.
+            // A box number of 0 or less means no current box: every field is blanked and the
+            // empty-box prompt hidden.
             if (vm.YkNumber>0)
             {
                 lblDjCode.Text = vm.DjCode;
@@ -70,6 +70,10 @@ namespace Com.belrira.quaderia.View
                 {
                     this.lblInsertMsg.Visible = true;
                     this.lblInsertMsg.ForeColor = Color.Red;
+                }
+                else
+                {
+                    this.lblInsertMsg.Visible = false;
                 }
   
                 this.lblInsertMsg.ForeColor = Color.Red;
@@ -114,6 +118,7 @@ namespace Com.belrira.quaderia.View
                 this.lblOpName.Text = "";
                 this.lblFinallyWeight.Text = "";
                 this.lblCurWeight.Text = "";
+                this.lblInsertMsg.Visible = false;
             }
             return;
         } 

@@ -16,9 +16,9 @@ namespace Com.belrira.quaderia.View
         public Param Param
         {
             // Reads the boxes back into the Param instance given to the setter, so the caller's
-            // object changes in place. Convert throws FormatException on non-numeric text, and
-            // CheckData tests only for empty boxes. The two flags are not read here because the
-            // combo handlers write them.
+            // object changes in place. Convert throws FormatException on non-numeric text, which
+            // CheckData refuses first. The two flags are not read here because the combo handlers
+            // write them.
             get
             {
                 if (this._param == null)
@@ -74,9 +74,25 @@ namespace Com.belrira.quaderia.View
 
         protected override bool CheckData()
         {
-            // Checked in order, stopping at the first empty box, so only one message shows at a
-            // time.
-            return base.CheckEmpty(this.txtMinGrandYyOpWeight, "地下烟叶最低配重重量不能为空") && base.CheckEmpty(this.txtPerKuanMaxWeight, "RFID重复间隔不能为空") && base.CheckEmpty(this.txtPerPackageWeight, "每一包的烟叶重量不能为空") && base.CheckEmpty(this.txtPerGetWeight, "每次减重重量不能为空") && base.CheckEmpty(this.txtHisDataCount, "历史数据天数不能为空");
+            // Checked in order, stopping at the first empty box or the first number that Param
+            // cannot read, so only one message shows at a time.
+            return base.CheckEmpty(this.txtMinGrandYyOpWeight, "地下烟叶最低配重重量不能为空") && base.CheckEmpty(this.txtPerKuanMaxWeight, "RFID重复间隔不能为空") && base.CheckEmpty(this.txtPerPackageWeight, "每一包的烟叶重量不能为空") && base.CheckEmpty(this.txtPerGetWeight, "每次减重重量不能为空") && base.CheckEmpty(this.txtHisDataCount, "历史数据天数不能为空")
+                && CheckNumber(this.txtPerPackageWeight, false, "每一包的烟叶重量只能输入数字") && CheckNumber(this.txtPerKuanMaxWeight, true, "RFID重复间隔只能输入整数") && CheckNumber(this.txtMinGrandYyOpWeight, false, "地下烟叶最低配重重量只能输入数字") && CheckNumber(this.txtPerGetWeight, false, "每次减重重量只能输入数字") && CheckNumber(this.txtHisDataCount, true, "历史数据天数只能输入整数");
+        }
+
+        /// <summary>
+        /// False, after showing msg as a warning, when the box holds no number that the Param getter
+        /// can read (a whole one when isInt).
+        /// </summary>
+        private bool CheckNumber(UITextBox box, bool isInt, string msg)
+        {
+            if (isInt ? int.TryParse(box.Text, out _) : float.TryParse(box.Text, out _))
+            {
+                return true;
+            }
+            ShowWarningDialog(msg, false);
+            box.Focus();
+            return false;
         }
         /// <summary>
         /// Item order matters: index 0 stands for flag value 0 in the Param setter.

@@ -44,19 +44,19 @@ namespace Com.belrira.quaderia.View
         {
             var cbx = (ComboBoxEx)sender;
             // Maps by displayed text, so any item rename must be repeated here. Unmatched text
-            // falls through to 5.
+            // falls through to 5. Goes through Ykjl, which creates the record when none was given.
             if (cbx.Text.Equals("已写入库PLC"))
-                _ykjl.State = 0;
+                Ykjl.State = 0;
             else if(cbx.Text.Equals("已入库"))
-                _ykjl.State = 1;
+                Ykjl.State = 1;
             else if (cbx.Text.Equals("待排空"))
-                _ykjl.State = 2;
+                Ykjl.State = 2;
             else if (cbx.Text.Equals("已生成包装"))
-                _ykjl.State = 3;
+                Ykjl.State = 3;
             else if (cbx.Text.Equals("已出库"))
-                _ykjl.State = 4;
+                Ykjl.State = 4;
             else
-                _ykjl.State = 5;
+                Ykjl.State = 5;
         }
     }
 }

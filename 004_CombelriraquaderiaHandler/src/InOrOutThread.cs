@@ -604,7 +604,7 @@ namespace Com.belrira.quaderia.Handler
                         yyWeight = perPkWeight - yyWeight;
 
                         //经过从大的匹重的烟框平均到最后一个烟框按最大匹重量占用烟道数量
-                        float pkAvgWeight = (float)Math.Ceiling(perKuanMaxWeight / Math.Ceiling((yyWeight / perKuanMaxWeight)));
+                        float pkAvgWeight = (float)Math.Ceiling(yyWeight / Math.Ceiling((yyWeight / perKuanMaxWeight)));
                         List<float> opWeightList = new List<float>();
                         float opWeight2 = 0;
                         float needOpWeight = yyWeight;

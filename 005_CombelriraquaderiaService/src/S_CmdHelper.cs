@@ -180,9 +180,9 @@ namespace Com.belrira.quaderia.Service
             string danWeiStr = new string(list[1].ToArray());
             if (danWeiStr.ToLower().Equals("kg"))
             {
-                // Kilograms are stored as grams, e.g. "12.34" kg gives 12340. float.Parse uses the
-                // current culture's decimal separator.
-                float weight = float.Parse(numStr);
+                // Kilograms are stored as grams, e.g. "12.34" kg gives 12340. The scale sends a
+                // dot as decimal separator, whatever the current culture.
+                float weight = float.Parse(numStr, System.Globalization.CultureInfo.InvariantCulture);
                 this._weight = Convert.ToInt32(weight * 1000);
             }
             else

@@ -88,10 +88,14 @@ namespace Com.belrira.quaderia.MainForm
         {
             try
             {
-                var form = new ParamEditForm { Param = DbManager.Param.Get() };
-                if (form.ShowDialog(this) == DialogResult.OK)
+                // Disposed at once, as the pages do with their dialogs: under Mono a warning box it
+                // owns is otherwise finalized after the dialog's fonts, which ends the program.
+                using (var form = new ParamEditForm { Param = DbManager.Param.Get() })
                 {
-                    DbManager.Param.Update(form.Param);
+                    if (form.ShowDialog(this) == DialogResult.OK)
+                    {
+                        DbManager.Param.Update(form.Param);
+                    }
                 }
             }
             catch (Exception ex)
