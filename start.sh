@@ -3,7 +3,7 @@
 # when it is missing. Without a display the window opens under Xvfb.
 set -e
 cd "$(dirname "$0")"
-bash 006_CombelriraquaderiaDb/sql/setup-db.sh quaderia
+bash sql/setup-db.sh quaderia
 dotnet build Quaderia.csproj -nologo -v q
 cd bin/Debug/net48
 if [ -n "$DISPLAY" ]; then

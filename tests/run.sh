@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/Quaderia.Tests.csproj -nologo -v q
-bash 006_CombelriraquaderiaDb/sql/setup-db.sh quaderia_test --fresh
+bash sql/setup-db.sh quaderia_test --fresh
 cd tests/bin/Debug/net48
 rm -rf log
 xvfb-run -a -s "-screen 0 1400x900x24" mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Quaderia.Tests.dll -parallel none "$@"

@@ -1,13 +1,12 @@
 using Com.Common;
 using Com.belrira.quaderia.Db;
 using Com.belrira.quaderia.Device;
-using Com.belrira.quaderia.MainForm;
 using Com.belrira.quaderia.Service;
 using Sunny.UI;
 using System;
 using System.Windows.Forms;
 
-namespace CCom.belrira.quaderia.MainForm
+namespace Com.belrira.quaderia.MainForm
 {
     public class SocketServiceControl : UIUserControl
     {

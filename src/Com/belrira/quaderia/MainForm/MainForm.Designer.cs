@@ -20,7 +20,7 @@ namespace Com.belrira.quaderia.MainForm
             this.components = new System.ComponentModel.Container();
             this.lblStatus = new Sunny.UI.UILabel();
             this.pnlLeft = new System.Windows.Forms.FlowLayoutPanel();
-            this.socketServiceControl = new CCom.belrira.quaderia.MainForm.SocketServiceControl();
+            this.socketServiceControl = new Com.belrira.quaderia.MainForm.SocketServiceControl();
             this.btnStartSort = new Sunny.UI.UISymbolButton();
             this.btnEndSort = new Sunny.UI.UISymbolButton();
             this.btnStartDevice = new Sunny.UI.UISymbolButton();
@@ -193,7 +193,7 @@ namespace Com.belrira.quaderia.MainForm
 
         private Sunny.UI.UILabel lblStatus;
         private System.Windows.Forms.FlowLayoutPanel pnlLeft;
-        private CCom.belrira.quaderia.MainForm.SocketServiceControl socketServiceControl;
+        private Com.belrira.quaderia.MainForm.SocketServiceControl socketServiceControl;
         private Sunny.UI.UISymbolButton btnStartSort;
         private Sunny.UI.UISymbolButton btnEndSort;
         private Sunny.UI.UISymbolButton btnStartDevice;
