@@ -12,12 +12,12 @@ namespace Quaderia.Tests
     public class DiagramTests : IDisposable
     {
         private readonly UIForm _form = new UIForm();
-        private readonly DrawDescribelTool _tool;
+        private readonly DrawDescribeTool _tool;
 
         public DiagramTests()
         {
             Line.Reset();
-            _tool = new DrawDescribelTool(_form);
+            _tool = new DrawDescribeTool(_form);
         }
 
         public void Dispose()
@@ -83,8 +83,8 @@ namespace Quaderia.Tests
         public void A_code_is_looked_up_in_fields_then_statuses_then_database_fields()
         {
             BaseDevice device = SortDevice.Instance.InOrOut;
-            var filed = new PlcFiledDescribe { Code = "X", Vaule = 1 };
-            var status = new StatusDescribe { Code = "X", Vaule = 2 };
+            var filed = new PlcFiledDescribe { Code = "X", Value = 1 };
+            var status = new StatusDescribe { Code = "X", Value = 2 };
             var db = new DbFiledDescribe { Code = "X", Value = "3" };
             device.FiledInfos.Add(filed);
             device.StatusInfos.Add(status);

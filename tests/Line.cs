@@ -33,8 +33,8 @@ namespace Quaderia.Tests
                     return;
                 }
                 Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-                EventBus.Instance.Subscribe<InOrOutEvent>(new InOrOutHander());
-                EventBus.Instance.Subscribe<OpWeightRequestEvent>(new OpWeightHander());
+                EventBus.Instance.Subscribe<InOrOutEvent>(new InOrOutHandler());
+                EventBus.Instance.Subscribe<OpWeightRequestEvent>(new OpWeightHandler());
                 EventBus.Instance.Subscribe<D_YkjlEvent>(new ReceiveYkjlHandler());
                 ServiceManager.Init.Init();
                 _started = true;

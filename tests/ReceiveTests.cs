@@ -34,7 +34,7 @@ namespace Quaderia.Tests
         public void Records_sent_over_tcp_are_stored()
         {
             var service = new SocketService();
-            Assert.True(service.Star("127.0.0.1", 19999));
+            Assert.True(service.Start("127.0.0.1", 19999));
             try
             {
                 using (var client = new TcpClient("127.0.0.1", 19999))

@@ -121,7 +121,7 @@ namespace Com.belrira.quaderia.Device
         /// </summary>
         private DateTime lastQueryTime = DateTime.Now;
         #endregion
-        protected override void DoDeviceSpaiclQuery()
+        protected override void DoDeviceSpecialQuery()
         {
             // QueryInterval is in milliseconds; with 0 or less, every cycle passes.
             if (DateTime.Now.Subtract(lastQueryTime).TotalMilliseconds < this.QueryInterval)

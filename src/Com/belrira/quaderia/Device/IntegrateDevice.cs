@@ -7,25 +7,25 @@ namespace Com.belrira.quaderia.Device
 {
     public class IntegrateDevice
     {
-        private IPlcTool _plcToo;
-        protected int queryIntrval = 250;
+        private IPlcTool _plcTool;
+        protected int queryInterval = 250;
         protected Task queryTask;
         protected bool isQueryFinish = true;
         public IPlcTool PlcTool
         {
             get
             {
-                return _plcToo;
+                return _plcTool;
             }
         }
 
        
 
-        public int QueryIntrval
+        public int QueryInterval
         {
             set
             {
-                queryIntrval = value;
+                queryInterval = value;
             }
         }
 
@@ -46,7 +46,7 @@ namespace Com.belrira.quaderia.Device
         /// </summary>
         public IntegrateDevice()
         {
-            _plcToo = ToolFactory.CreatePlcTool();
+            _plcTool = ToolFactory.CreatePlcTool();
             queryTask = new Task(DoQuery);
         }
 

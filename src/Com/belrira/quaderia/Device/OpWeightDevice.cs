@@ -31,7 +31,7 @@ namespace Com.belrira.quaderia.Device
         /// Publishes a new weighing request on every call while WeightYkNumber is above zero, so a
         /// box that stays on the scale raises repeated requests.
         /// </summary>
-        protected override void DoDeviceSpaiclQuery()
+        protected override void DoDeviceSpecialQuery()
         {
           
             // Copied even when zero, so the view model clears once no box is reported.

@@ -13,25 +13,25 @@ namespace Com.belrira.quaderia.Device
     public class PlcDevice : BaseDevice
     {
         /// <summary>
-        /// The generic mapping runs first so that DoDeviceSpaiclQuery overrides see this cycle's
+        /// The generic mapping runs first so that DoDeviceSpecialQuery overrides see this cycle's
         /// values.
         /// </summary>
         public override void DoDeviceQuery()
         {
             CommonDeviceQuery();
-            DoDeviceSpaiclQuery();
+            DoDeviceSpecialQuery();
         }
 
         /// <summary>
         /// 执行设备特殊查询方法，（规定基本类型字段不会走到这里）
         /// </summary>
-        protected virtual void DoDeviceSpaiclQuery() { }
+        protected virtual void DoDeviceSpecialQuery() { }
 
         /// <summary>
         /// 执行状态特殊方法
         /// </summary>
         /// <param name="s"></param>
-        protected virtual void DoStatusSpaicl(StatusDescribe s) { }
+        protected virtual void DoStatusSpecial(StatusDescribe s) { }
 
         protected void CommonDeviceQuery()
         {
@@ -70,7 +70,7 @@ namespace Com.belrira.quaderia.Device
                         }
                         // An Index outside Data throws; the catch logs it and continues with the
                         // next field.
-                        filed.Vaule = plcdata.Data[filed.Index];
+                        filed.Value = plcdata.Data[filed.Index];
                         PropertyInfo pro = this.GetType().GetProperty(filed.Name);
                         if (pro != null && pro!=null)
                         {
@@ -106,9 +106,9 @@ namespace Com.belrira.quaderia.Device
                             {
                                 continue;
                             }
-                            // Vaule is refreshed every cycle, but an event is raised only when
+                            // Value is refreshed every cycle, but an event is raised only when
                             // Status changes on a status with IsNeedRecord set.
-                            s.Vaule = plcdata.Data[s.Index];
+                            s.Value = plcdata.Data[s.Index];
                             if (s.IsNeedRecord && s.Status != s.LastStatus)
                             {
                                 // LastStatus starts false, so a status that is already true on the
@@ -130,7 +130,7 @@ namespace Com.belrira.quaderia.Device
                                 });
 
                                 // Runs only after a recorded change has been published.
-                                DoStatusSpaicl(s);
+                                DoStatusSpecial(s);
 
                             }
                         }

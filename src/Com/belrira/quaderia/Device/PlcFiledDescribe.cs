@@ -37,7 +37,7 @@ namespace Com.belrira.quaderia.Device
         /// <summary>
         /// 字段参数值
         /// </summary>
-        public int Vaule { get; set; }
+        public int Value { get; set; }
 
         /// <summary>
         /// 当前字段的状态
@@ -46,9 +46,9 @@ namespace Com.belrira.quaderia.Device
         {
             get
             {
-                // Any positive Vaule counts as set, so 1 and 7 are both true while 0 and negative
+                // Any positive Value counts as set, so 1 and 7 are both true while 0 and negative
                 // values are false.
-                return this.Vaule > 0;
+                return this.Value > 0;
             }
         }
     }

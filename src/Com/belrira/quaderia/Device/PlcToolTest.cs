@@ -196,11 +196,11 @@ namespace Com.belrira.quaderia.Device
             object[] temparray=null;
             if (data.GetType().BaseType==typeof(Array))
             {
-                Array newarrary = (Array)data;
-                if (newarrary!=null)
+                Array newArray = (Array)data;
+                if (newArray!=null)
                 {
-                    temparray = new object[newarrary.Length];
-                    newarrary.CopyTo(temparray, 0);
+                    temparray = new object[newArray.Length];
+                    newArray.CopyTo(temparray, 0);
                 }
                
             }else
@@ -268,7 +268,7 @@ namespace Com.belrira.quaderia.Device
                 item.Data = new int[item.Length];
             }
             //开启线程
-            task = new Task(doWork);
+            task = new Task(DoWork);
             task.Start();
 
         }
@@ -277,7 +277,7 @@ namespace Com.belrira.quaderia.Device
         /// Runs for the life of the process, checking once a second; errors, such as a missing
         /// item, are logged and the loop continues.
         /// </summary>
-        private void doWork()
+        private void DoWork()
         {
             while (true)
             {
@@ -293,7 +293,7 @@ namespace Com.belrira.quaderia.Device
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error("TestOpcManager.doWork()处理异常，" + ex.Message);
+                    LogHelper.Error("TestOpcManager.DoWork()处理异常，" + ex.Message);
                 }
                 finally
                 {

@@ -264,7 +264,7 @@ namespace Com.belrira.quaderia.Device
 
         private void Sleep()
         {
-            Thread.Sleep(queryIntrval);
+            Thread.Sleep(queryInterval);
             this.isQueryFinish = true;
         }
     }

@@ -89,14 +89,14 @@ namespace Com.belrira.quaderia.Device
             {
                 if (this.IsByte)
                 {
-                    // ByteIndex is 1-based, so ByteIndex 3 tests bit 2: Vaule 4 (binary 100) is
-                    // true and Vaule 3 is false. ByteIndex 0 gives a shift of -1, which C# masks
+                    // ByteIndex is 1-based, so ByteIndex 3 tests bit 2: Value 4 (binary 100) is
+                    // true and Value 3 is false. ByteIndex 0 gives a shift of -1, which C# masks
                     // to 31.
-                    return (this.Vaule >> (this.ByteIndex - 1) & 1) == 1;
+                    return (this.Value >> (this.ByteIndex - 1) & 1) == 1;
                 }
                 else
                 {
-                    return this.Vaule > 0;
+                    return this.Value > 0;
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace Com.belrira.quaderia.Device
         /// <summary>
         /// 字段参数值
         /// </summary>
-        public int Vaule { get; set; }
+        public int Value { get; set; }
 
         /// <summary>
         /// Holds the last published Status and is compared with Status to detect changes; it starts

@@ -393,8 +393,8 @@ namespace Com.belrira.quaderia.Handler
             ykQueue.Clear();
 
 
-            OutPackageVm packege = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
-            packageQueue.Enqueue(packege);
+            OutPackageVm package = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
+            packageQueue.Enqueue(package);
             yyWeight = 0;
             float waitOpWeight = 0, opWeight = 0;
             isHaveData = false;
@@ -404,7 +404,7 @@ namespace Com.belrira.quaderia.Handler
             {
                 while (channelVm.YkQueue.Count > 0)
                 {
-                    waitOpWeight = perPkWeight - packege.Weight;
+                    waitOpWeight = perPkWeight - package.Weight;
                     if (waitOpWeight <= 0)
                     {
                         isHaveData = true;
@@ -447,7 +447,7 @@ namespace Com.belrira.quaderia.Handler
                     OutPackageDetVm packDet = OutCreatePackageDetVm(yk);
                     packDet.OpWeight = opWeight;
                     packDet.OpWeightType = opType;
-                    packege.DetList.Add(packDet);
+                    package.DetList.Add(packDet);
                     //扣出去的话使用剩余重量减去，否则加到剩余重量中
                     if (opType == EmOpWeightType.扣出去)
                     {
@@ -499,10 +499,10 @@ namespace Com.belrira.quaderia.Handler
                     needOpWeight -= opWeight;
                 }
                 //在配重的基础了生成烟叶包
-                OutPackageVm packege = outRepo.GetInsertOutPackage(grade.DjCode, opWeightList);
-                packageQueue.Enqueue(packege);
+                OutPackageVm package = outRepo.GetInsertOutPackage(grade.DjCode, opWeightList);
+                packageQueue.Enqueue(package);
                 // The remain loses the package weight as returned by GetInsertOutPackage.
-                grade.YyRemain.Weight -= packege.Weight;
+                grade.YyRemain.Weight -= package.Weight;
             }
             else
             {
@@ -614,7 +614,7 @@ namespace Com.belrira.quaderia.Handler
                             opWeightList.Add(opWeight2);
                             needOpWeight -= opWeight2;
                         }
-                        OutPackageVm packege = outRepo.GetInsertOutPackage(grade.DjCode, opWeightList);
+                        OutPackageVm package = outRepo.GetInsertOutPackage(grade.DjCode, opWeightList);
                         foreach (OutYkVm yk in ykQueue)
                         {
                             OutPackageDetVm packDet = OutCreatePackageDetVm(yk);
@@ -626,9 +626,9 @@ namespace Com.belrira.quaderia.Handler
                                 packDet.OpWeight = packDet.YkWeight - perKuanMaxWeight;
                                 packDet.OpWeightType = EmOpWeightType.从剩余取出去;
                             }
-                            packege.DetList.Add(packDet);
+                            package.DetList.Add(packDet);
                         }
-                        packageQueue.Enqueue(packege);
+                        packageQueue.Enqueue(package);
                         // Example: package 200, cap 30, remain 60, minimum 10, crates 40, 50, 45
                         // and 35. The raw share of 30 passes the check, the excess of 50 is added,
                         // and the capped sum of 120 leaves 80 to draw, so the remain ends at 30.
@@ -684,8 +684,8 @@ namespace Com.belrira.quaderia.Handler
                 ykQueue.Clear();
                 // Candidates only gate the decision. The package itself is filled by dequeuing
                 // crates in channel order until it holds one package weight.
-                OutPackageVm packege2 = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
-                packageQueue.Enqueue(packege2);
+                OutPackageVm package2 = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
+                packageQueue.Enqueue(package2);
                 yyWeight = 0;
                 float waitOpWeight = 0, opWeight = 0;
                 isHaveData = false;
@@ -695,9 +695,9 @@ namespace Com.belrira.quaderia.Handler
                 {
                     while (channelVm.YkQueue.Count > 0)
                     {
-                        // Relies on packege2.Weight growing with each added detail; the loop ends
+                        // Relies on package2.Weight growing with each added detail; the loop ends
                         // once nothing is missing.
-                        waitOpWeight = perPkWeight - packege2.Weight;
+                        waitOpWeight = perPkWeight - package2.Weight;
                         if (waitOpWeight <= 0)
                         {
                             isHaveData = true;
@@ -744,7 +744,7 @@ namespace Com.belrira.quaderia.Handler
                         OutPackageDetVm packDet = OutCreatePackageDetVm(yk);
                         packDet.OpWeight = opWeight;
                         packDet.OpWeightType = opType;
-                        packege2.DetList.Add(packDet);
+                        package2.DetList.Add(packDet);
                         //扣出去的话使用剩余重量减去，否则加到剩余重量中
                         if (opType == EmOpWeightType.扣出去)
                         {
@@ -788,7 +788,7 @@ namespace Com.belrira.quaderia.Handler
                 channelVmList = grade.ChannelList.OrderByDescending(x => x.FreeCount).ToList();
             }
             // The package is queued only when a crate reaches the package weight.
-            OutPackageVm packege = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
+            OutPackageVm package = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
             float perKuanMaxWeight = grade.PerKuangMaxWeight;
             float avgWeight = DbManager.Param.Param.PerGetWeight;
             float waitOtWeight = 0, ykWeight = 0, opWeight = 0;
@@ -799,19 +799,19 @@ namespace Com.belrira.quaderia.Handler
                 {
                     OutYkVm yk = channelVm.YkQueue.Dequeue();
                     
-                    if (packege.Weight + yk.Weight < perPkWeight)
+                    if (package.Weight + yk.Weight < perPkWeight)
                     {
-                        packege.DetList.Add(OutCreatePackageDetVm(yk));
+                        package.DetList.Add(OutCreatePackageDetVm(yk));
                     }
                     else
                     {
                         // Example: a package holding 185 of 200 plus a crate of 25 gives an
                         // overflow of 10.
-                        waitOtWeight = yk.Weight - (perPkWeight - packege.Weight);
-                        packege.DetList.Add(OutCreatePackageDetVm(yk));
+                        waitOtWeight = yk.Weight - (perPkWeight - package.Weight);
+                        package.DetList.Add(OutCreatePackageDetVm(yk));
                         if (waitOtWeight > 0)
                         {
-                            var checkYkDetList = packege.DetList.OrderByDescending(x => x.YkWeight);
+                            var checkYkDetList = package.DetList.OrderByDescending(x => x.YkWeight);
 
                             ykWeight = waitOtWeight;
 
@@ -862,7 +862,7 @@ namespace Com.belrira.quaderia.Handler
                                 }
                             }
                         }
-                        packageQueue.Enqueue(packege);
+                        packageQueue.Enqueue(package);
                         // The remain receives the full overflow.
                         grade.YyRemain.Weight += waitOtWeight;
                         isFlag = true;

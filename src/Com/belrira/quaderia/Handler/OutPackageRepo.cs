@@ -80,7 +80,7 @@ namespace Com.belrira.quaderia.Handler
             {
                 yyAddWeight = need.YkWeight;
             }
-            outPkYkVm.YkFinallyWeight = saveTwoFloat(yyAddWeight);
+            outPkYkVm.YkFinallyWeight = SaveTwoFloat(yyAddWeight);
 
             outPkYkVm.InsertFlag = outPkYkVm.ChannelNo == IdHelper.InsertChannelNo ? 2 : 1;
 
@@ -104,7 +104,7 @@ namespace Com.belrira.quaderia.Handler
         /// </summary>
         /// <param name="f"></param>
         /// <returns></returns>
-        private float saveTwoFloat(float f)
+        private float SaveTwoFloat(float f)
         {
             // Truncates toward zero rather than rounding: 12.349 gives 12.34 and -1.239 gives
             // -1.23.

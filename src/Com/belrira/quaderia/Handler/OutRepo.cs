@@ -106,17 +106,17 @@ namespace Com.belrira.quaderia.Handler
         {
             try
             {
-                List<Ykjl> dataylList = DbManager.Ykjl.GetListByState((int)EmYkState.Out);
+                List<Ykjl> ykjlList = DbManager.Ykjl.GetListByState((int)EmYkState.Out);
                 // Leaves on the break lane are never grouped into a grade.
-                dataylList = dataylList.Where(x => x.ChannelNo != SortDevice.Instance.BreakChannelNo).ToList();
+                ykjlList = ykjlList.Where(x => x.ChannelNo != SortDevice.Instance.BreakChannelNo).ToList();
                 // The result is null rather than an empty list when no outgoing leaves remain, so
                 // callers must check for null.
-                if (dataylList.Count == 0)
+                if (ykjlList.Count == 0)
                 {
                     return null;
                 }
 
-                List<OutYyGradeVm> list = dataylList.GroupBy(x => x.DjCode)
+                List<OutYyGradeVm> list = ykjlList.GroupBy(x => x.DjCode)
                     .Select(g =>
                     {
                         OutYyGradeVm vm = new OutYyGradeVm()
@@ -234,7 +234,7 @@ namespace Com.belrira.quaderia.Handler
 
                 List<YyRemainRecord> yyRemainRecordList = new List<YyRemainRecord>();
 
-                List<Ykjl> insertYklList = new List<Ykjl>();
+                List<Ykjl> insertYkList = new List<Ykjl>();
                 foreach (OutYyGradeVm vm in gradeVmList)
                 {
                     if (vm.YyRemain.IsHappenChange)//是否有剩余烟叶的数据改变？
@@ -275,7 +275,7 @@ namespace Com.belrira.quaderia.Handler
                         //补烟，要新增烟叶记录
                         if (detVm.ChannelNo == IdHelper.InsertChannelNo)
                         {
-                            insertYklList.Add(new Ykjl()
+                            insertYkList.Add(new Ykjl()
                             {
                                 Id = detVm.YkId,
                                 DjCode = mas.DjCode,
@@ -316,7 +316,7 @@ namespace Com.belrira.quaderia.Handler
                             // above. Plus is stored as OpType 2 and Decrease as 1. Changing this
                             // mapping changes how the saved remain records read.
                             int opType = detVm.OpWeightType == EmOpWeightType.Plus ? 2 : 1;
-                            YyRemainRecord recoed = new YyRemainRecord()
+                            YyRemainRecord record = new YyRemainRecord()
                             {
                                 Id = YitIdHelper.NextId(),
                                 BatchId = mas.BatchId,
@@ -329,7 +329,7 @@ namespace Com.belrira.quaderia.Handler
                                 CreateTime = DateTime.Now.ToString(),
                                 OpType = opType
                             };
-                            yyRemainRecordList.Add(recoed);
+                            yyRemainRecordList.Add(record);
                         }
                     }
                 }
@@ -339,9 +339,9 @@ namespace Com.belrira.quaderia.Handler
 
                 // Top-up leaf inserts must stay ahead of the package and update statements,
                 // because the later updates expect these rows to exist.
-                if (insertYklList.Count > 0)
+                if (insertYkList.Count > 0)
                 {
-                    foreach (Ykjl yk in insertYklList)
+                    foreach (Ykjl yk in insertYkList)
                     {
                         sqlList.Add(DbManager.Ykjl.GetAddSql(yk));
                     }

@@ -29,7 +29,7 @@ namespace Com.belrira.quaderia.Handler
 
                 //判断相同客商和相同RFID判断是否已经存在相同的入库信息
                 D_YkjlDao dao = DbManager.D_Ykjl;
-                List<D_Ykjl> existList = RfdiIsRepeat(vm.farmercd, vm.rfid);
+                List<D_Ykjl> existList = RfidIsRepeat(vm.farmercd, vm.rfid);
                 // A record is a duplicate when customer, tag and weight string all match; a
                 // different weight with the same tag is still saved.
                 if (existList != null && existList.Any(x => x.Weight.Equals(vm.weight)))
@@ -70,7 +70,7 @@ namespace Com.belrira.quaderia.Handler
         /// Returns null when the customer has no records, otherwise the ones with this tag, which
         /// may be an empty list.
         /// </summary>
-        private List<D_Ykjl> RfdiIsRepeat(string custCode, string rfid)
+        private List<D_Ykjl> RfidIsRepeat(string custCode, string rfid)
         {
 
             List<D_Ykjl> ykjlList = DbManager.D_Ykjl.GetByCustRfid(custCode, DbManager.Param.Param.PerKuanMaxWeight);

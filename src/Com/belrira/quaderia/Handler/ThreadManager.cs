@@ -22,7 +22,7 @@ namespace Com.belrira.quaderia.Handler
 				{
 					this._inOrOut = new InOrOutThread();
 					this._inOrOut.OnWritePlcData += OnWritePlcData;
-					this._inOrOut.OnWriteTPlcData += _inOrOut_OnWriteTPlcData;
+					this._inOrOut.OnWriteTPlcData += OnWriteTPlcData;
 					this._inOrOut.Register("烟框出入库处理线程");
 				}
 				return this._inOrOut;
@@ -64,7 +64,7 @@ namespace Com.belrira.quaderia.Handler
 			return	((IntegrateDevice)SortDevice.Instance).PlcTool.SetPlcData(plcIndex, itemName, data);
 			
 		}
-		private bool _inOrOut_OnWriteTPlcData(int plcIndex, string itemName, object data)
+		private bool OnWriteTPlcData(int plcIndex, string itemName, object data)
 		{
 				// Only float arrays are written; any other payload returns false without touching
 				// the PLC.

@@ -14,7 +14,7 @@ namespace Com.belrira.quaderia.MainForm
         public MainForm()
         {
             InitializeComponent();
-            drawPanel.Tool = new DrawDescribelTool(this);
+            drawPanel.Tool = new DrawDescribeTool(this);
             drawPanel.LoadDescribe("xml/drawui/DrawDescribe.xml");
             drawPanel.Start();
             _timer.Start();

@@ -21,8 +21,8 @@ namespace Com.belrira.quaderia.MainForm
         {
             // xml/... 配置文件按相对路径读取
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            EventBus.Instance.Subscribe<InOrOutEvent>(new InOrOutHander());
-            EventBus.Instance.Subscribe<OpWeightRequestEvent>(new OpWeightHander());
+            EventBus.Instance.Subscribe<InOrOutEvent>(new InOrOutHandler());
+            EventBus.Instance.Subscribe<OpWeightRequestEvent>(new OpWeightHandler());
             EventBus.Instance.Subscribe<D_YkjlEvent>(new ReceiveYkjlHandler());
             ServiceManager.Init.Init();
 

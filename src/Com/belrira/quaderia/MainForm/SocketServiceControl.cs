@@ -10,7 +10,7 @@ namespace Com.belrira.quaderia.MainForm
 {
     public class SocketServiceControl : UIUserControl
     {
-        private SocketService socktSer;
+        private SocketService socketService;
         private System.ComponentModel.IContainer components = null;
         private UISymbolButton btnStartSocket;
         private Label lblSerIp;
@@ -21,7 +21,7 @@ namespace Com.belrira.quaderia.MainForm
         public SocketServiceControl()
         {
             InitializeComponent();
-            socktSer = new SocketService();
+            socketService = new SocketService();
         }
         protected override void OnLoad(EventArgs e)
         {
@@ -79,9 +79,9 @@ namespace Com.belrira.quaderia.MainForm
                     param.SocketPort = port;
                     pdao.Update(param);
                 }
-                // The text boxes are locked and the button switches to stop only when Star reports
+                // The text boxes are locked and the button switches to stop only when Start reports
                 // success. On failure the control stays in its start state.
-                if (socktSer.Star(param.SocketIp, param.SocketPort))
+                if (socketService.Start(param.SocketIp, param.SocketPort))
                 {
                     txtSocketIp.Enabled = false;
                     txtSocketPort.Enabled = false;
@@ -102,7 +102,7 @@ namespace Com.belrira.quaderia.MainForm
         {
             try
             {
-                socktSer.Stop();
+                socketService.Stop();
                 txtSocketIp.Enabled = true;
                 txtSocketPort.Enabled = true;
                 btnStartSocket.Text = "启动Socket服务";

@@ -180,20 +180,20 @@ namespace Com.belrira.quaderia.Service
             // Every existing batch and all D_Ykjl rows are deleted in the same transaction that
             // inserts the new batch, so after a commit exactly one batch exists (InitSysParam
             // refuses to pick one when there are several).
-            var bBatch = DbManager.Batch;
-            List<Batch> bhList = bBatch.GetByList();
+            var batchDao = DbManager.Batch;
+            List<Batch> bhList = batchDao.GetByList();
             if (bhList.Count > 0)
             {
                 foreach (var batch in bhList)
                 {
-                    list.AddRange(bBatch.GetDeleteSql(batch.Id));
+                    list.AddRange(batchDao.GetDeleteSql(batch.Id));
                 }
             }
             list.Add(DbManager.D_Ykjl.GetDeleteSql());
 
 
             // The new code is the current maximum plus one, e.g. maximum 7 gives BatchCode 8.
-            int curBatchCode = bBatch.GetCurMaxBatchCode();
+            int curBatchCode = batchDao.GetCurMaxBatchCode();
             var now = DateTime.Now;
             Batch newBatch = new Batch()
             {
@@ -203,7 +203,7 @@ namespace Com.belrira.quaderia.Service
                 State = (int)EmBatchState.正在收,
                 BeginTime = now.ToString(),
             };
-            list.Add(bBatch.GetAddSql(newBatch));
+            list.Add(batchDao.GetAddSql(newBatch));
             // Deletes and insert commit or fail together. On failure nothing below runs:
             // IdHelper.Batch keeps the previous batch and the PLC is not cleared.
             var bR = SqlMdHelper.Create().ExecuteTransaction(list);

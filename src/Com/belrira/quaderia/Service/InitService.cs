@@ -94,14 +94,14 @@ namespace Com.belrira.quaderia.Service
             try
             {
                 var rfidip = AppConfigHelper.GetValueByKey("rfidip");
-                var _rfid = SortDevice.Instance.RfidTool;
+                var rfidTool = SortDevice.Instance.RfidTool;
                 // rfidip is expected as "host:port"; a value without a port throws at pair[1],
                 // which is caught below.
                 var pair = rfidip.Split(':');
                 // The reader is closed and given one second before reconnecting.
-                _rfid.Close();
+                rfidTool.Close();
                 Thread.Sleep(1000);
-                bool conResult = _rfid.Connect(pair[0], int.Parse(pair[1]));
+                bool conResult = rfidTool.Connect(pair[0], int.Parse(pair[1]));
                 if (conResult)
                 {
                     LogHelper.Info($"初始化RFID[{rfidip}]设备连接成功");
@@ -109,7 +109,7 @@ namespace Com.belrira.quaderia.Service
                     var rfidPower = AppConfigHelper.GetValueByKey("rfidpower");
                     // rfidpower must parse as a short; the power is set only after a successful
                     // connect.
-                    var result = _rfid.SetOutPower(short.Parse(rfidPower));
+                    var result = rfidTool.SetOutPower(short.Parse(rfidPower));
                     if (result)
                     {
                         LogHelper.Info($"RFID的输出功率设置为{rfidPower}");
@@ -179,7 +179,7 @@ namespace Com.belrira.quaderia.Service
                 sortDevice.BreakChannelNo = IdHelper.BackChannelNo;
                 sortDevice.InsertChannelNo = IdHelper.InsertChannelNo;
                 sortDevice.UnKnowDjCode = IdHelper.UnKnowDjCode;
-                int queryInter = 200;
+                int queryInterval = 200;
 
                 // Polling is stopped and this waits for the running query to finish before
                 // AllDevices is replaced. There is no timeout, so this blocks for as long as
@@ -187,7 +187,7 @@ namespace Com.belrira.quaderia.Service
                 sortDevice.IsCanQuery = false;
                 while (!sortDevice.QueryFinish)
                 {
-                    Thread.Sleep(queryInter);
+                    Thread.Sleep(queryInterval);
                 }
 
                 if (sortDevice.AllDevices != null && sortDevice.AllDevices.Count > 0)
@@ -199,7 +199,7 @@ namespace Com.belrira.quaderia.Service
                 sortDevice.AllDevices = XmlHelper.GetXmlBusInfos<BaseDevice>(path);
 
                 sortDevice.InOrOut.LastReadRfid = string.Empty;
-                sortDevice.QueryIntrval = queryInter;
+                sortDevice.QueryInterval = queryInterval;
                 // Polling is re-enabled only after the new device list and the interval are in
                 // place.
                 sortDevice.IsCanQuery = true;

@@ -53,10 +53,10 @@ namespace Com.belrira.quaderia.Service
         /// </summary>
         public S_CmdHelper(string receive)
         {
-            // Parse failures inside Reslove are caught there, leaving IsSuccess false and Msg set.
+            // Parse failures inside Resolve are caught there, leaving IsSuccess false and Msg set.
             try
             {
-                this.Reslove(receive);
+                this.Resolve(receive);
             }
             catch
             {
@@ -68,7 +68,7 @@ namespace Com.belrira.quaderia.Service
         /// <summary>
         /// 解析
         /// </summary>
-        private void Reslove(string receive)
+        private void Resolve(string receive)
         {
             try
             {
@@ -188,7 +188,7 @@ namespace Com.belrira.quaderia.Service
             else
             {
                 // For any other unit the number must be a whole integer; "12.5" throws and
-                // Reslove's catch records it.
+                // Resolve's catch records it.
                 this._weight = Convert.ToInt32(numStr);
             }
 

@@ -27,13 +27,13 @@ namespace Com.belrira.quaderia.Service
         /// </summary>
         /// <param name="ip">IP地址</param>
         /// <param name="port">端口</param>
-        public bool Star(string ip, int port)
+        public bool Start(string ip, int port)
         {
             try
             {
                 bool bR = this.tcpSer.Start(ip, port);
                 // The handler is attached whether or not Start succeeded; Stop detaches it, so
-                // each Star should be paired with one Stop.
+                // each Start should be paired with one Stop.
                 this.tcpSer.OnReciveMsg += TcpSer_OnReciveMsg;
                 if (bR)
                 {

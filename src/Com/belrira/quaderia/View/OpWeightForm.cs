@@ -60,7 +60,7 @@ namespace Com.belrira.quaderia.View
             {
                 lblDjCode.Text = vm.DjCode;
                 lblYkNumber.Text = vm.YkNumber.ToString();
-                lblYkWeight.Text = this.getNumberStr(vm.YkWeight, 2) + "kg";
+                lblYkWeight.Text = this.GetNumberStr(vm.YkWeight, 2) + "kg";
                 this.lblCurWeight.Text = curWeight;
 
                 this.lblCurWeight.ForeColor = Color.Blue;
@@ -85,7 +85,7 @@ namespace Com.belrira.quaderia.View
 
                     // Target is box weight plus adjustment, e.g. 14.10 + 0.50 shows "14.60kg".
                     _finallyWeight = vm.YkWeight + vm.OpWeight;
-                    this.lblFinallyWeight.Text = this.getNumberStr(_finallyWeight, 2) + "kg";
+                    this.lblFinallyWeight.Text = this.GetNumberStr(_finallyWeight, 2) + "kg";
                     this.lblFinallyWeight.ForeColor = Color.Red;
                 }
                 else if (vm.OpWeightType == 2)
@@ -95,7 +95,7 @@ namespace Com.belrira.quaderia.View
 
                     // e.g. 14.10 − 0.50 shows "13.60kg".
                     _finallyWeight = vm.YkWeight - vm.OpWeight;
-                    this.lblFinallyWeight.Text = this.getNumberStr(_finallyWeight, 2) + "kg";
+                    this.lblFinallyWeight.Text = this.GetNumberStr(_finallyWeight, 2) + "kg";
                     this.lblFinallyWeight.ForeColor = Color.Green;
 
                 }
@@ -105,7 +105,7 @@ namespace Com.belrira.quaderia.View
                     this.lblOpName.ForeColor = Color.Blue;
 
                     _finallyWeight = vm.YkWeight;
-                    this.lblFinallyWeight.Text = this.getNumberStr(_finallyWeight, 2) + "kg";
+                    this.lblFinallyWeight.Text = this.GetNumberStr(_finallyWeight, 2) + "kg";
                     this.lblFinallyWeight.ForeColor = Color.Blue;
                 }
             }
@@ -135,7 +135,7 @@ namespace Com.belrira.quaderia.View
             this.gbx.Left = (this.Width - this.gbx.Width) / 2;
         }
 
-        private string getNumberStr(float number, int decimalPlace)
+        private string GetNumberStr(float number, int decimalPlace)
         {
             // "f2" rounds to two decimals, so 14.1 gives "14.10"; the separator follows the
             // current culture.

@@ -6,7 +6,7 @@ namespace Com.belrira.quaderia.View
 {
     public partial class YyDjEditForm : UIEditForm
     {
-        private YyDj _l;
+        private YyDj _yyDj;
         private EmOpType _emOpType;
         public YyDjEditForm(EmOpType opType)
         {
@@ -23,32 +23,32 @@ namespace Com.belrira.quaderia.View
         {
             get
             {
-                if (_l == null)
+                if (_yyDj == null)
                 {
-                    _l = new YyDj();
+                    _yyDj = new YyDj();
                 }
-                _l.DjCode = txtDjCode.Text;
-                _l.DjName= txtDjName.Text;
-                _l.DjFlag = int.Parse(txtDjFlag.Text);
-                _l.PerWeight = float.Parse(txtPerWeight.Text);
-                return _l;
+                _yyDj.DjCode = txtDjCode.Text;
+                _yyDj.DjName= txtDjName.Text;
+                _yyDj.DjFlag = int.Parse(txtDjFlag.Text);
+                _yyDj.PerWeight = float.Parse(txtPerWeight.Text);
+                return _yyDj;
             }
 
             set
             {
                 // Assigned first so the SelectedIndexChanged handler, fired below, has a record to
                 // update.
-                _l = value;
+                _yyDj = value;
                 if (_emOpType == EmOpType.Edit)
                 {
-                    txtDjCode.Text = _l.DjCode;
-                    txtDjName.Text = _l.DjName;
-                    txtDjFlag.Text = _l.DjFlag.ToString();
-                    txtPerWeight.Text = _l.PerWeight.ToString();
+                    txtDjCode.Text = _yyDj.DjCode;
+                    txtDjName.Text = _yyDj.DjName;
+                    txtDjFlag.Text = _yyDj.DjFlag.ToString();
+                    txtPerWeight.Text = _yyDj.PerWeight.ToString();
                 }
 
                 // State 0 maps to the first combo item and any other value to the second.
-                if (_l.State == 0)
+                if (_yyDj.State == 0)
                 {
                     cbxState.SelectedIndex = 0;
                 }
@@ -84,10 +84,10 @@ namespace Com.belrira.quaderia.View
                 return false;
             }
 
-            int markId;
+            int djFlag;
             try
             {
-                markId = int.Parse(txtDjFlag.Text);
+                djFlag = int.Parse(txtDjFlag.Text);
             }
             catch
             {
@@ -95,12 +95,12 @@ namespace Com.belrira.quaderia.View
                 return false;
             }
 
-            var yyDj = DbManager.YyDj.GetByDjFlag(markId);
+            var yyDj = DbManager.YyDj.GetByDjFlag(djFlag);
             // The id check lets an edited record keep its own mark without counting as a
             // duplicate.
-            if (yyDj != null && yyDj.Id != _l.Id)
+            if (yyDj != null && yyDj.Id != _yyDj.Id)
             {
-                ShowWarningDialog($"等级标识[{markId}]已经存在，请重新输入", false);
+                ShowWarningDialog($"等级标识[{djFlag}]已经存在，请重新输入", false);
                 return false;
             }
 
@@ -109,18 +109,18 @@ namespace Com.belrira.quaderia.View
 
         private void cbxState_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            if (_l == null)
+            if (_yyDj == null)
             {
                 return;
             }
 
             if (((ComboBoxEx)sender).Text.Equals("启用"))
             {
-                _l.State = 0;
+                _yyDj.State = 0;
             }
             else
             {
-                _l.State = 1;
+                _yyDj.State = 1;
             }
         }
     }

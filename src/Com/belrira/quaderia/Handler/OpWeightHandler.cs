@@ -3,7 +3,7 @@ using Com.belrira.quaderia.Device;
 
 namespace Com.belrira.quaderia.Handler
 {
-    public class OpWeightHander : IEventHandler<OpWeightRequestEvent>
+    public class OpWeightHandler : IEventHandler<OpWeightRequestEvent>
     {
         /// <summary>
         /// Requests are dropped, not deferred, while sorting is stopped or the database connection

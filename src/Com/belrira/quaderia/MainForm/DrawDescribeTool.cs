@@ -11,7 +11,7 @@ namespace Com.belrira.quaderia.MainForm
     /// <summary>
     /// 定义动态图形描述操作类
     /// </summary>
-    class DrawDescribelTool : IDrawDescribeTool
+    class DrawDescribeTool : IDrawDescribeTool
     {
 
         private ButtonClickOp _btnClickOp;
@@ -20,7 +20,7 @@ namespace Com.belrira.quaderia.MainForm
         /// 实例化
         /// </summary>
         /// <param name="form"></param>
-        public DrawDescribelTool(UIForm form)
+        public DrawDescribeTool(UIForm form)
         {
             _btnClickOp = new ButtonClickOp(form);
         }
@@ -54,7 +54,7 @@ namespace Com.belrira.quaderia.MainForm
         {
             // If the device or field is not found, this bare object is returned and isShow stays
             // false, so callers never get null.
-            object vaule = new object();
+            object value = new object();
             isShow = false;
             if (SortDevice.Instance.AllDevices.Where(x => x.Code == devicecode).Any())
             {
@@ -64,23 +64,23 @@ namespace Com.belrira.quaderia.MainForm
                 if (device.FiledInfos.Where(x => x.Code == filedcode).Any())
                 {
                     var model = device.FiledInfos.Where(x => x.Code == filedcode).First();
-                    vaule = model.Vaule;
+                    value = model.Value;
                     isShow = model.Status;
                 }
                 else if (device.StatusInfos.Where(x => x.Code == filedcode).Any())
                 {
                     var model = device.StatusInfos.Where(x => x.Code == filedcode).First();
-                    vaule = model.Vaule;
+                    value = model.Value;
                     isShow = model.Status;
                 }
                 else if (device.DbFiledInfos.Where(x => x.Code == filedcode).Any())
                 {
                     var model = device.DbFiledInfos.Where(x => x.Code == filedcode).First();
-                    vaule = model.Value;
+                    value = model.Value;
                     isShow = model.Status;
                 }
             }
-            return vaule;
+            return value;
 
         }
         /// <summary>
@@ -92,26 +92,26 @@ namespace Com.belrira.quaderia.MainForm
         public object GetDescribeVaule(string devicecode, string filedcode)
         {
             // This is the same lookup order as the overload above, without the visibility flag.
-            object vaule = new object();
+            object value = new object();
             if (SortDevice.Instance.AllDevices.Where(x => x.Code == devicecode).Any())
             {
                 var device = SortDevice.Instance.AllDevices.Where(x => x.Code == devicecode).First();
                 if (device.FiledInfos.Where(x => x.Code == filedcode).Any())
                 {
-                    vaule = device.FiledInfos.Where(x => x.Code == filedcode).First().Vaule;
+                    value = device.FiledInfos.Where(x => x.Code == filedcode).First().Value;
 
                 }
                 else if (device.StatusInfos.Where(x => x.Code == filedcode).Any())
                 {
-                    vaule = device.StatusInfos.Where(x => x.Code == filedcode).First().Vaule;
+                    value = device.StatusInfos.Where(x => x.Code == filedcode).First().Value;
 
                 }
                 else if (device.DbFiledInfos.Where(x => x.Code == filedcode).Any())
                 {
-                    vaule = device.DbFiledInfos.Where(x => x.Code == filedcode).First().Value;
+                    value = device.DbFiledInfos.Where(x => x.Code == filedcode).First().Value;
                 }
             }
-            return vaule;
+            return value;
         }
 
         /// <summary>
@@ -132,12 +132,12 @@ namespace Com.belrira.quaderia.MainForm
                 return sb.ToString();
             }
             var filedinfo = device.FiledInfos.FirstOrDefault(x => x.Code == filedcode);
-            if (filedinfo == null || filedinfo.Vaule <= 0)
+            if (filedinfo == null || filedinfo.Value <= 0)
             {
                 return sb.ToString();
             }
 
-            var orderinfo = ServiceManager.Device.GetYkInfoByNumber(filedinfo.Vaule);
+            var orderinfo = ServiceManager.Device.GetYkInfoByNumber(filedinfo.Value);
             if (orderinfo == null)
                 return sb.ToString();
 

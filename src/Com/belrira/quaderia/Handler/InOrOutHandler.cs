@@ -6,7 +6,7 @@ namespace Com.belrira.quaderia.Handler
     /// <summary>
     /// Handles in/out events for the entry station; only one event is worked at a time.
     /// </summary>
-    public class InOrOutHander : IEventHandler<InOrOutEvent>
+    public class InOrOutHandler : IEventHandler<InOrOutEvent>
     {
         public void Handle(InOrOutEvent evt)
         {
