@@ -72,7 +72,7 @@ namespace Com.belrira.quaderia.Device
                         // next field.
                         filed.Value = plcdata.Data[filed.Index];
                         PropertyInfo pro = this.GetType().GetProperty(filed.Name);
-                        if (pro != null && pro!=null)
+                        if (pro != null)
                         {
                             // The property must accept an int; otherwise SetValue throws and only
                             // this field is logged.

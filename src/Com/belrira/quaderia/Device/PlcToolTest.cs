@@ -166,15 +166,13 @@ namespace Com.belrira.quaderia.Device
 
         public bool SetPlcData(int plcIndex, string itemName, short[] data)
         {
-            bool result = false;
             // Widens the values to int and stores them through the int overload.
             int[] d = new int[data.Length];
             for (int i = 0; i < data.Length; i++)
             {
                 d[i] = data[i];
             }
-            result = SetPlcData(plcIndex, itemName, d);
-            return result;
+            return SetPlcData(plcIndex, itemName, d);
         }
 
         public bool ReConnectOpcUa(int plcIndex)

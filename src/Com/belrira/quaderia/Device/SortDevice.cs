@@ -38,9 +38,9 @@ namespace Com.belrira.quaderia.Device
         public bool IsStartDevice => this._isStartDevice;
 
         /// <summary>
-        /// Only batch state 1 counts as sorting; no batch means not sorting.
+        /// Only the batch state 正在收 counts as sorting; no batch means not sorting.
         /// </summary>
-        public bool IsStartSort => IdHelper.Batch == null ? false : IdHelper.Batch.State == 1;
+        public bool IsStartSort => IdHelper.Batch == null ? false : IdHelper.Batch.State == (int)EmBatchState.正在收;
 
 
         public OpWeightDevice OpWeight

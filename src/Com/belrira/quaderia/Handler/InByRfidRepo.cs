@@ -425,7 +425,7 @@ namespace Com.belrira.quaderia.Handler
                             ykCount++;
                         }
                     }
-                    ykCount += thisChYkList.Count;;
+                    ykCount += thisChYkList.Count;
 
                     InChannelVm thisChVm = new InChannelVm
                     {

@@ -183,7 +183,7 @@ namespace Com.belrira.quaderia.Handler
                     // only crates in State 0 or 5 are recorded as entered.
                     SortDevice.Instance.InOrOut.LastWriteInYkNumber = yk.Number;
                     SortDevice.Instance.InOrOut.LastWriteInYkTime = DateTime.Now;
-                    if (yk.State == 0 || yk.State == 5)
+                    if (yk.State == (int)YkjlState.Init || yk.State == (int)YkjlState.Break)
                     {
                         inRfidRepo.AddYkHaveIn(yk);
                     }
@@ -265,7 +265,7 @@ namespace Com.belrira.quaderia.Handler
                                 LogHelper.Error(string.Format("烟框号：{0} 重复生成包，该烟框已经存在包装明细表中 ", det.YkNumber));
                                 return;
                             }
-                            else if (Math.Round((double)det.FinallyWeight, 2) == 0d)
+                            else if (Math.Round(det.FinallyWeight, 2) == 0d)
                             {
                                 LogHelper.Info(string.Format("烟框号：{0} 的最终配重为0，已启用更满的烟道优先出库", det.YkNumber));
                                 // A final weight that rounds to 0.00 aborts the batch and switches
@@ -282,7 +282,7 @@ namespace Com.belrira.quaderia.Handler
                         }
                         // The weight is rounded to two decimals and must match exactly: 200.004
                         // passes for a setting of 200, and 199.99 fails.
-                        if (Math.Round((double)package.Weight, 2) !=
+                        if (Math.Round(package.Weight, 2) !=
                             DbManager.Param.Param.PerPackageWeight)
                         {
                             LogHelper.Error(string.Format("烟叶等级{0} 的包重量{1}不等于设定的包重量",
@@ -916,7 +916,7 @@ namespace Com.belrira.quaderia.Handler
                 {
                     return;
                 }
-                int firstState = 1;
+                int firstState = (int)EmYkState.Out;
                 var param = DbManager.Param.Param;
                 foreach (string djCode in djCodeList)
                 {

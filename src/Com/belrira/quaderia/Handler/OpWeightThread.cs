@@ -55,7 +55,7 @@ namespace Com.belrira.quaderia.Handler
             }
 
             //写入配重烟框号
-            if (packageDet.OpWeightType == 0)
+            if (packageDet.OpWeightType == (int)EmOpWeightType.None)
             {
                 WritePlcData(1, evt.WriteWeightFxYkItemName, new int[] { evt.WeightYkNumber });
             }

@@ -68,11 +68,11 @@ namespace Com.belrira.quaderia.Handler
             float yyAddWeight;
             // Type 1 adds the counterweight and type 2 subtracts it; for example 20.5 and 0.3 give
             // 20.8 or 20.2.
-            if (need.OpWeightType == 1)//正向配重
+            if (need.OpWeightType == (int)EmOpWeightType.Plus)//正向配重
             {
                 yyAddWeight = need.YkWeight + need.OpWeight;
             }
-            else if (need.OpWeightType == 2) //反向配重
+            else if (need.OpWeightType == (int)EmOpWeightType.Decrease) //反向配重
             {
                 yyAddWeight = need.YkWeight - need.OpWeight;
             }

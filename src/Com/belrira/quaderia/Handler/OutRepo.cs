@@ -322,7 +322,7 @@ namespace Com.belrira.quaderia.Handler
                                 BatchId = mas.BatchId,
                                 DjCode = mas.DjCode,
                                 PackageMasId = mas.Id,
-                                PackageNo = (float)mas.PackageNo,
+                                PackageNo = mas.PackageNo,
                                 YkjlId = detVm.YkId,
                                 YkNumber = detVm.YkNumber,
                                 OpWeight = (float)Math.Round(detVm.OpWeight, 2),

@@ -22,7 +22,7 @@ namespace Com.belrira.quaderia.Handler
             try
             {
                 //格式化字段：rfid
-                ReceiveYkjlVm vm = JsonConvert.DeserializeObject<ReceiveYkjlVm>(evt.YkjlJsonStr) as ReceiveYkjlVm;
+                ReceiveYkjlVm vm = JsonConvert.DeserializeObject<ReceiveYkjlVm>(evt.YkjlJsonStr);
                 // Lower-casing makes tags from the interface compare equal to stored ones
                 // regardless of case.
                 vm.rfid = vm.rfid.ToLower();

@@ -59,9 +59,7 @@ namespace Com.belrira.quaderia.Handler
 
 		private bool OnWritePlcData(int plcIndex,string itemName,int[] data)
 		{
-			// Throws InvalidCastException if SortDevice.Instance is of another type than
-			// IntegrateDevice.
-			return	((IntegrateDevice)SortDevice.Instance).PlcTool.SetPlcData(plcIndex, itemName, data);
+			return	SortDevice.Instance.PlcTool.SetPlcData(plcIndex, itemName, data);
 			
 		}
 		private bool OnWriteTPlcData(int plcIndex, string itemName, object data)
@@ -71,7 +69,7 @@ namespace Com.belrira.quaderia.Handler
 				if (data is float[])
 				{
 				float[] f = (float[])data;
-				return ((IntegrateDevice)SortDevice.Instance).PlcTool.SetPlcData(plcIndex, itemName,f);
+				return SortDevice.Instance.PlcTool.SetPlcData(plcIndex, itemName,f);
 				}
 				return false;
 		}

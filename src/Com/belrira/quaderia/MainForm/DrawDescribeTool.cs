@@ -172,17 +172,13 @@ namespace Com.belrira.quaderia.MainForm
                 // For example, 40000 throws, and nothing is sent to the PLC.
                 ss[i] = Convert.ToInt16(data[i]);
             }
-            // SortDevice.Instance must be an IntegrateDevice. Otherwise the as-cast yields null
-            // and the next line throws.
-            var _ds = SortDevice.Instance as IntegrateDevice;
-            _ds.PlcTool.SetPlcData(plcindex, itemName, ss);
+            SortDevice.Instance.PlcTool.SetPlcData(plcindex, itemName, ss);
         }
 
         public int[] GetPlcData(int plcindex, string itemName)
         {
             int[] data = null;
-            var _ds = SortDevice.Instance as IntegrateDevice;
-            _ds.PlcTool.GetPlcData(plcindex, itemName, ref data);
+            SortDevice.Instance.PlcTool.GetPlcData(plcindex, itemName, ref data);
             return data;
         }
     }

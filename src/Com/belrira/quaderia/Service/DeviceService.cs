@@ -295,20 +295,20 @@ namespace Com.belrira.quaderia.Service
             var notDealCount = DbManager.D_Ykjl.GetNotDealDataCount();
             if (notDealCount > 0)
             {
-                return ServiceResult.Fail($"接口烟框表中还有未处理的烟框数据");
+                return ServiceResult.Fail("接口烟框表中还有未处理的烟框数据");
             }
 
             int noOutCount = DbManager.PackageDet.GetNoOutPackageCount();
             if (noOutCount > 0)
             {
-                return ServiceResult.Fail($"还有未出库的包装烟框");
+                return ServiceResult.Fail("还有未出库的包装烟框");
             }
 
 
             long notOutCount = DbManager.Ykjl.GetNotOutCount();
             if (notOutCount > 0)
             {
-                return ServiceResult.Fail($"烟道中还有未出库的烟框");
+                return ServiceResult.Fail("烟道中还有未出库的烟框");
             }
 
             return ServiceResult.Success();

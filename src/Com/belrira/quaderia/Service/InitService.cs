@@ -56,7 +56,7 @@ namespace Com.belrira.quaderia.Service
             // With several batches none is chosen, and IdHelper.Batch is left as it was.
             if (bhList.Count > 1)
             {
-                LogHelper.Error($"当前存在多个批次收购数据，请检查一下收购数据");
+                LogHelper.Error("当前存在多个批次收购数据，请检查一下收购数据");
                 return;
             }
             IdHelper.Batch = bhList.First();
@@ -204,7 +204,7 @@ namespace Com.belrira.quaderia.Service
                 // place.
                 sortDevice.IsCanQuery = true;
 
-                (SortDevice.Instance as IntegrateDevice).StartDeviceQuery();
+                sortDevice.StartDeviceQuery();
 
                 LogHelper.Info("初始化收购设备成功");
             }

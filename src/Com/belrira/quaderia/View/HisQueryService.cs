@@ -42,7 +42,7 @@ namespace Com.belrira.quaderia.View
             if (query.BatchId != null)
             {
                 // Null means no batch filter. Numeric filters are written into the SQL unquoted.
-                sqlBuilder.Append(string.Format($" and d.batchId = {query.BatchId}"));
+                sqlBuilder.Append($" and d.batchId = {query.BatchId}");
             }
             if (!string.IsNullOrEmpty(query.CustCode))
             {
@@ -80,15 +80,15 @@ namespace Com.belrira.quaderia.View
             sqlBuilder.Append(" where 1 = 1 ");
             if (query.BatchId != null)
             {
-                sqlBuilder.Append(string.Format($" and d.batchId = {query.BatchId}"));
+                sqlBuilder.Append($" and d.batchId = {query.BatchId}");
             }
             if (query.YkNumber != null)
             {
-                sqlBuilder.Append(string.Format($" and d.number = {query.YkNumber}"));
+                sqlBuilder.Append($" and d.number = {query.YkNumber}");
             }
             if (query.ChannelNo != null)
             {
-                sqlBuilder.Append(string.Format($" and d.channelNo = {query.ChannelNo}"));
+                sqlBuilder.Append($" and d.channelNo = {query.ChannelNo}");
             }
             if (!string.IsNullOrEmpty(query.DjCode))
             {
@@ -111,11 +111,11 @@ namespace Com.belrira.quaderia.View
             sqlBuilder.Append("where 1 = 1 ");
             if (query.BatchId != null)
             {
-                sqlBuilder.Append(string.Format($" and  d.batchId = {query.BatchId} "));
+                sqlBuilder.Append($" and  d.batchId = {query.BatchId} ");
             }
             if (query.PackageNo != null)
             {
-                sqlBuilder.Append(string.Format($" and  d.packageNo = {query.PackageNo} "));
+                sqlBuilder.Append($" and  d.packageNo = {query.PackageNo} ");
             }
             if (!string.IsNullOrEmpty(query.DjCode))
             {
@@ -142,11 +142,11 @@ namespace Com.belrira.quaderia.View
             sqlBuilder.Append("where 1 = 1 ");
             if (query.BatchId != null)
             {
-                sqlBuilder.Append(string.Format($" and  d.batchId = {query.BatchId} "));
+                sqlBuilder.Append($" and  d.batchId = {query.BatchId} ");
             }
             if (query.PackageNo != null)
             {
-                sqlBuilder.Append(string.Format($" and  d.packageNo = {query.PackageNo} "));
+                sqlBuilder.Append($" and  d.packageNo = {query.PackageNo} ");
             }
             if (!string.IsNullOrEmpty(query.DjCode))
             {
@@ -154,17 +154,17 @@ namespace Com.belrira.quaderia.View
             }
             if (query.ChannelNo != null)
             {
-                sqlBuilder.Append(string.Format($" and d.channelNo = {query.ChannelNo}"));
+                sqlBuilder.Append($" and d.channelNo = {query.ChannelNo}");
             }
             if (query.YkNumber != null)
             {
-                sqlBuilder.Append(string.Format($" and d.YkNumber = {query.YkNumber}"));
+                sqlBuilder.Append($" and d.YkNumber = {query.YkNumber}");
             }
             if (query.State != null)
             {
                 // This filter compares the raw numeric state, not the label produced by the CASE
                 // above.
-                sqlBuilder.Append(string.Format($" and d.state = {query.State}"));
+                sqlBuilder.Append($" and d.state = {query.State}");
             }
             // Details are listed in the order of their sequence column.
             sqlBuilder.Append(" order by d.sequence");

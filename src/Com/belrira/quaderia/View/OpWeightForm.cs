@@ -78,7 +78,7 @@ namespace Com.belrira.quaderia.View
   
                 this.lblInsertMsg.ForeColor = Color.Red;
                 // 1 adds weight, 2 removes it, and any other value means no action.
-                if (vm.OpWeightType==1)
+                if (vm.OpWeightType == (int)EmOpWeightType.Plus)
                 {
                     this.lblOpName.Text = "增重";
                     this.lblOpName.ForeColor = Color.Red;
@@ -88,7 +88,7 @@ namespace Com.belrira.quaderia.View
                     this.lblFinallyWeight.Text = this.GetNumberStr(_finallyWeight, 2) + "kg";
                     this.lblFinallyWeight.ForeColor = Color.Red;
                 }
-                else if (vm.OpWeightType == 2)
+                else if (vm.OpWeightType == (int)EmOpWeightType.Decrease)
                 {
                     this.lblOpName.Text = "减重";
                     this.lblOpName.ForeColor = Color.Green;

@@ -10,7 +10,7 @@ namespace Com.belrira.quaderia.View
     /// </summary>
     public class ParamEditForm : UIEditForm
     {
-        private Com.belrira.quaderia.Db.Param _param;
+        private Param _param;
         private System.ComponentModel.IContainer components = null;
 
         public Param Param
