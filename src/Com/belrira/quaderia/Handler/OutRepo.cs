@@ -412,7 +412,7 @@ namespace Com.belrira.quaderia.Handler
                 };
                 List<PackageDet> detList = new List<PackageDet>(ykList.Count);
                 int ykIndex = DbManager.PackageDet.GetMaxYkIndex();
-                int ssquence = 1;
+                int sequence = 1;
                 foreach (Ykjl yk in ykList)
                 {
                     detList.Add(new PackageDet()
@@ -427,10 +427,10 @@ namespace Com.belrira.quaderia.Handler
                         YkNumber = yk.Number,
                         ChannelNo = yk.ChannelNo,
                         YkWeight = yk.Weight,
-                        PkFlag = 1,
-                        Sequence = ssquence++,
+                        PkFlag = (int)EmPkFlag.Pk,
+                        Sequence = sequence++,
                         OpWeight = 0f,
-                        OpWeightType = 0,
+                        OpWeightType = (int)EmOpWeightType.None,
                         State = (int)EmPackageDetState.Fresh
                     });
                 }
