@@ -122,7 +122,7 @@ namespace Com.belrira.quaderia.Device
         /// Returns the nonzero box numbers on the lane's four positions. For example, lane 2 reads
         /// datas[33..36]. Unknown lanes, failed reads and short data all give an empty list.
         /// </summary>
-        public List<int> GetFreeCount(int channelNo)
+        public List<int> GetChannelYkList(int channelNo)
         {
             List<int> list = new List<int>();
             if (!_channelPositionMap.ContainsKey(channelNo))

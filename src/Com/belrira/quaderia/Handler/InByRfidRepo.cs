@@ -347,7 +347,7 @@ namespace Com.belrira.quaderia.Handler
                         Ykjl yk1 = DbManager.Ykjl.GetByNumber(comChannelYkNumber.Value);
                         if (yk1 != null && yk1.ChannelNo == comChannelYkNumber.Key)
                         {
-                            if (SortDevice.Instance.GetFreeCount(comChannelYkNumber.Key).Count >= (int)POSStatus.InFour)
+                            if (SortDevice.Instance.GetChannelYkList(comChannelYkNumber.Key).Count >= (int)POSStatus.InFour)
                             {
                                 maxInPos = channelInPosMap[comChannelYkNumber.Key];
                                 break;
@@ -383,7 +383,7 @@ namespace Com.belrira.quaderia.Handler
 
         
         /// <summary>
-        /// Channel count is the Divide-state records in that channel, plus the free-count and
+        /// Channel count is the Divide-state records in that channel, plus the channel-position and
         /// common-channel entries whose number is not among those records. Throws if one channel
         /// holds two grades; DjCode is empty when it holds none.
         /// </summary>
@@ -409,16 +409,16 @@ namespace Com.belrira.quaderia.Handler
                         throw new Exception(string.Format("烟道{0}绑定了多个烟叶等级", channel.ChannelNo));
                     }
 
-                    List<int> thisChFreeCount = SortDevice.Instance.GetFreeCount(channel.ChannelNo);
+                    List<int> thisChPosYkList = SortDevice.Instance.GetChannelYkList(channel.ChannelNo);
                     List<int> thisChComYk = comPosYkList.Where(x => x.ChannelNo == channel.ChannelNo).Select(x => x.Number).ToList();
 
                     //添加有效数据集合
-                    thisChFreeCount.AddRange(thisChComYk);
+                    thisChPosYkList.AddRange(thisChComYk);
 
                     int ykCount = 0;
                     // Example: records numbered 10 and 11, entries 10 and 12; only 12 is new, so
                     // the count is 1 + 2 = 3.
-                    foreach (int no in thisChFreeCount)
+                    foreach (int no in thisChPosYkList)
                     {
                         if (!thisChYkList.Any(x => x.Number == no))
                         {

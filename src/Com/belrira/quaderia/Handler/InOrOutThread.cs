@@ -374,8 +374,8 @@ namespace Com.belrira.quaderia.Handler
             //如果所有多烟道烟框重量加上剩余重量不足一个包重量则退出
             //或者烟框数量*最大匹重量小于包重量，退出
             //或者只要有一个烟道小于最大匹重量，退出
-            float perKuanMaxWeight = grade.PerKuangMaxWeight;
-            if (!ykQueue.Any(x => x.Weight < perKuanMaxWeight))
+            float perKuangMaxWeight = grade.PerKuangMaxWeight;
+            if (!ykQueue.Any(x => x.Weight < perKuangMaxWeight))
             {
                 return;
             }
@@ -384,7 +384,7 @@ namespace Com.belrira.quaderia.Handler
             {
                 return;
             }
-            else if (ykQueue.Count * perKuanMaxWeight < perPkWeight)
+            else if (ykQueue.Count * perKuangMaxWeight < perPkWeight)
             {
                 return;
             }
@@ -426,7 +426,7 @@ namespace Com.belrira.quaderia.Handler
                     {
                         //烟道烟框重量大于剩余重量，则剩余重量用不完，
                         //需要将烟框重量匹配为一个烟框的最大匹重
-                        yyWeight = waitOpWeight > perKuanMaxWeight ? perKuanMaxWeight : waitOpWeight;
+                        yyWeight = waitOpWeight > perKuangMaxWeight ? perKuangMaxWeight : waitOpWeight;
                         if (yk.Weight > yyWeight)
                         {
                             opType = EmOpWeightType.从剩余取出去;
@@ -548,7 +548,7 @@ namespace Com.belrira.quaderia.Handler
                 //如果所有多烟道烟框重量加上剩余重量不足一个包重量则退出
                 //或者烟框数量*最大匹重量小于包重量，退出
                 //或者无烟框最大重量小于最大匹重量，退出
-                float perKuanMaxWeight = grade.PerKuangMaxWeight;
+                float perKuangMaxWeight = grade.PerKuangMaxWeight;
                 isHaveData = false;
                 yyWeight = ykQueue.Sum(x => x.Weight);
                 //烟框最大重量 + 允许剩余最大重量 要比一个包要大才满足条件
@@ -590,10 +590,10 @@ namespace Com.belrira.quaderia.Handler
                         {
                             // Each crate counts at most PerKuangMaxWeight toward the package, and
                             // its excess is returned to the remain.
-                            if (yk.Weight > perKuanMaxWeight)
+                            if (yk.Weight > perKuangMaxWeight)
                             {
-                                grade.YyRemain.Weight += yk.Weight - perKuanMaxWeight;
-                                yyWeight += perKuanMaxWeight;
+                                grade.YyRemain.Weight += yk.Weight - perKuangMaxWeight;
+                                yyWeight += perKuangMaxWeight;
                             }
                             else
                             {
@@ -604,7 +604,7 @@ namespace Com.belrira.quaderia.Handler
                         yyWeight = perPkWeight - yyWeight;
 
                         //经过从大的匹重的烟框平均到最后一个烟框按最大匹重量占用烟道数量
-                        float pkAvgWeight = (float)Math.Ceiling(yyWeight / Math.Ceiling((yyWeight / perKuanMaxWeight)));
+                        float pkAvgWeight = (float)Math.Ceiling(yyWeight / Math.Ceiling((yyWeight / perKuangMaxWeight)));
                         List<float> opWeightList = new List<float>();
                         float opWeight2 = 0;
                         float needOpWeight = yyWeight;
@@ -619,11 +619,11 @@ namespace Com.belrira.quaderia.Handler
                         {
                             OutPackageDetVm packDet = OutCreatePackageDetVm(yk);
                             //烟框的最大匹重不可以超过烟道最大限制数量，高的不能要
-                            if (packDet.YkWeight > perKuanMaxWeight)
+                            if (packDet.YkWeight > perKuangMaxWeight)
                             {
                                 // The detail records the excess over the cap as taken out,
                                 // matching what was added to the remain above.
-                                packDet.OpWeight = packDet.YkWeight - perKuanMaxWeight;
+                                packDet.OpWeight = packDet.YkWeight - perKuangMaxWeight;
                                 packDet.OpWeightType = EmOpWeightType.从剩余取出去;
                             }
                             package.DetList.Add(packDet);
@@ -663,7 +663,7 @@ namespace Com.belrira.quaderia.Handler
                 //如果所有多烟道烟框重量加上剩余重量不足一个包重量则退出
                 //或者烟框数量*最大匹重量小于包重量，退出
                 //或者只要有一个烟道小于最大匹重量，退出
-                if (!ykQueue.Any(x => x.Weight < perKuanMaxWeight))
+                if (!ykQueue.Any(x => x.Weight < perKuangMaxWeight))
                 {
                     return;
                 }
@@ -675,7 +675,7 @@ namespace Com.belrira.quaderia.Handler
                 {
                     return;
                 }
-                else if (ykQueue.Count * perKuanMaxWeight < perPkWeight)
+                else if (ykQueue.Count * perKuangMaxWeight < perPkWeight)
                 {
                     return;
                 }
@@ -723,7 +723,7 @@ namespace Com.belrira.quaderia.Handler
                         {
                             //当前烟道烟框不足匹重，需要补充到下一个满匹的烟框中，
                             //查找一个满包的石料，从最大匹重量大的烟框补充到新的烟框上
-                            yyWeight = waitOpWeight > perKuanMaxWeight ? perKuanMaxWeight : waitOpWeight;
+                            yyWeight = waitOpWeight > perKuangMaxWeight ? perKuangMaxWeight : waitOpWeight;
                             if (yk.Weight > yyWeight)
                             {
                                 opType = EmOpWeightType.从剩余取出去;
@@ -789,7 +789,7 @@ namespace Com.belrira.quaderia.Handler
             }
             // The package is queued only when a crate reaches the package weight.
             OutPackageVm package = new OutPackageVm { DjCode = grade.DjCode, DetList = new List<OutPackageDetVm>() };
-            float perKuanMaxWeight = grade.PerKuangMaxWeight;
+            float perKuangMaxWeight = grade.PerKuangMaxWeight;
             float avgWeight = DbManager.Param.Param.PerGetWeight;
             float waitOtWeight = 0, ykWeight = 0, opWeight = 0;
             foreach (OutChannelVm channelVm in channelVmList)
@@ -815,7 +815,7 @@ namespace Com.belrira.quaderia.Handler
 
                             ykWeight = waitOtWeight;
 
-                            int r = checkYkDetList.Where(x => x.FinallyWeight > perKuanMaxWeight).Count();
+                            int r = checkYkDetList.Where(x => x.FinallyWeight > perKuangMaxWeight).Count();
                             // Overflow is shared among details whose final weight exceeds the cap,
                             // or goes whole when there are none. Example: overflow 25 and two such
                             // details give a limit of 13, so 13 then 12.
@@ -834,7 +834,7 @@ namespace Com.belrira.quaderia.Handler
                                     if (packDet.FinallyWeight > ykWeight)
                                     {
                                         //烟框满匹，需要分批次安排批重量给烟框，防止一次增加太多重量问题
-                                        if (packDet.FinallyWeight >= perKuanMaxWeight)
+                                        if (packDet.FinallyWeight >= perKuangMaxWeight)
                                         {
                                             opWeight = ykWeight > avgWeight ? avgWeight : ykWeight;
                                         }
